@@ -1,0 +1,118 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CSEnvSoundMgrV2
+{
+    static readonly CSEnvSoundMgrV2 m_instance = new CSEnvSoundMgrV2();
+
+    private bool m_need_update_sound = false;
+    private Vector2 m_current_view_center = new Vector2(0, 0);
+    private Plane WorldMgr_terrainPlane = new Plane(Vector3.up, new Vector3(0.0f, 0.0f, 0.0f));
+
+    private const int m_env_sound_tile_width = 180;
+    private const int m_env_sound_piece_width = 60; //大地图 60*60格子用于计算音效区域
+
+    private const string m_end_sound_default_type = "0"; //<音效类型字符串>
+
+    public Dictionary<string, string> m_env_sound_data_dict = new Dictionary<string, string>(); //大地图格子用到的音效类型
+
+    public CSEnvSoundMgrV2()
+    {
+    }
+
+    public static CSEnvSoundMgrV2 GetInstance()
+    {
+        return m_instance;
+    }
+
+    public void ClearData()
+    {
+        m_env_sound_data_dict.Clear();
+        m_need_update_sound = false;
+        m_current_view_center = new Vector2(0, 0);
+    }
+
+    public void UpdateEnvSound(Vector2 pos)
+    {
+        int current_level = LodCamera.instance.GetCurrentLodLevel();
+        if (current_level <= 1) //高度低于近景层，需要考虑播放环境音
+        {
+            // The update runs only when the same position arrives on two calls in a row, so it
+            // fires once after the camera stops, not every frame while panning.
+            if (m_current_view_center != pos)
+            {
+                m_current_view_center = pos;
+                m_need_update_sound = true;
+            }
+            else
+            {
+                if (m_need_update_sound)
+                {
+                    DoUpdateEnvSound();
+                    m_need_update_sound = false;
+                }
+            }
+        }
+    }
+
+    private string GetEnvSoundTypeAt(int piece_x, int piece_y)
+    {
+        // Keys take the form "x_y", e.g. "2_3".
+        string key = piece_x.ToString() + "_" + piece_y.ToString();
+        if (m_env_sound_data_dict.ContainsKey(key))
+        {
+            return m_env_sound_data_dict[key];
+        }
+        else
+        {
+
+            // A missing piece logs an error and falls back to the default type so the scan
+            // continues.
+            Debug.LogError("CSEnvSoundMgrV2 : key not found in dict = " + key);
+            return m_end_sound_default_type;
+        }
+    }
+
+    private void DoUpdateEnvSound()
+    {
+        if (Camera.main)
+        {
+            // In Unity viewport space (0,0) is the bottom-left corner and (1,1) the top-right.
+            Ray leftTopRay = Camera.main.ViewportPointToRay(new Vector3(0, 0, 0));
+            Ray rightTopRay = Camera.main.ViewportPointToRay(new Vector3(1, 0, 0));
+            Ray rightBottomRay = Camera.main.ViewportPointToRay(new Vector3(1, 1, 0));
+            Ray leftBottomRay = Camera.main.ViewportPointToRay(new Vector3(0, 1, 0));
+
+            float rayLenth = 0;
+            WorldMgr_terrainPlane.Raycast(leftTopRay, out rayLenth);
+            Vector3 leftTopPos = Common.CalcRayEnterPos(leftTopRay, rayLenth);
+            WorldMgr_terrainPlane.Raycast(rightTopRay, out rayLenth);
+            Vector3 rightTopPos = Common.CalcRayEnterPos(rightTopRay, rayLenth);
+            WorldMgr_terrainPlane.Raycast(rightBottomRay, out rayLenth);
+            Vector3 rightBottomPos = Common.CalcRayEnterPos(rightBottomRay, rayLenth);
+            WorldMgr_terrainPlane.Raycast(leftBottomRay, out rayLenth);
+            Vector3 leftBottomPos = Common.CalcRayEnterPos(leftBottomRay, rayLenth);
+
+            // Integer division maps world units to 60-wide pieces, e.g. x 130 gives piece 2; it
+            // truncates toward zero, so x -30 gives piece 0.
+            int view_min_x = (Mathf.FloorToInt(leftBottomPos.x)) / m_env_sound_piece_width;
+            int view_min_y = (Mathf.FloorToInt(leftTopPos.z)) / m_env_sound_piece_width;
+            int view_max_x = (Mathf.FloorToInt(rightBottomPos.x)) / m_env_sound_piece_width;
+            int view_max_y = (Mathf.FloorToInt(rightBottomPos.z)) / m_env_sound_piece_width;
+
+            int result = 0;
+            for (int i = view_min_x; i <= view_max_x; i++)
+            {
+                for (int j = view_min_y; j <= view_max_y; j++)
+                {
+                    // Types are combined with bitwise OR, so each must parse as an integer; a
+                    // non-numeric value makes int.Parse throw.
+                    result |= int.Parse(GetEnvSoundTypeAt(i, j));
+                }
+            }
+            Common.GetLuaFunction("PlayAmbientSfx").call(result);
+        }
+    }
+
+
+}

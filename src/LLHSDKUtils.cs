@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using System.Collections;
+using SLua;
+
+/// <summary>
+/// Holds publisher settings pushed in from outside and queues JSON messages that reach Lua only
+/// when Update drains them.
+/// </summary>
+[SLua.CustomLuaClassAttribute]
+public class LLHSDKUtils
+{
+	private const string LUADLL = "EngineDll";
+
+	private static string m_curAppUid = string.Empty;
+
+	private static Queue<string> callbackqueue = new Queue<string>();
+
+	private static ArrayList m_SkuItems = new ArrayList();
+
+	/// <summary>
+	/// Each stays empty until its matching Set call and is stored exactly as given.
+	/// </summary>
+	private static string m_QUARORIO_AppID = string.Empty;
+	private static string m_QUARORIO_GameID = string.Empty;
+	private static string m_QUARORIO_AjdustToken = string.Empty;
+	private static string m_lastpayitem = string.Empty;
+
+	private static string m_VersionName = string.Empty;
+	private static string m_VersionCode = string.Empty;
+
+	public static void SetQUARORIOAppID(string id)
+	{
+		m_QUARORIO_AppID = id;
+	}
+	public static void SetQUARORIOGameID(string id)
+	{
+		m_QUARORIO_GameID = id;
+	}
+	public static void SetQUARORIOAdjustToken(string adjust)
+	{
+		m_QUARORIO_AjdustToken = adjust;
+	}
+
+	static string QUARORIO_GetAppID()
+	{
+		return m_QUARORIO_AppID;
+	}
+
+	static string QUARORIO_GetGameID()
+	{
+		return m_QUARORIO_GameID;
+	}
+
+	static string QUARORIO_GetAdjustToken()
+	{
+		return m_QUARORIO_AjdustToken;
+	}
+
+	public static void SetVersionName(string str)
+	{
+		m_VersionName = str;
+	}
+
+	static string getApplicationVersionName()
+	{
+		return m_VersionName;
+	}
+
+	public static void SetVersionCode(string str)
+	{
+		m_VersionCode = str;
+	}
+
+	static string getApplicationVersionCode()
+	{
+		return m_VersionCode;
+	}
+
+	public static void ClearSkuItems()
+	{
+		m_SkuItems.Clear();
+	}
+
+	public static void Init()
+	{
+	}
+
+	public static string getAppID()
+	{
+		return "TODO QUARORIO_GetAppID";
+	}
+
+	public static string getGameID()
+	{
+		return "TODO QUARORIO_GetGameID";
+	}
+
+	public static string getAdjustToken()
+	{
+		return "TODO QUARORIO_GetAdjustToken";
+	}
+
+	public static string GetPackageName()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetPackageName";
+	}
+
+	public static string GetIdfa()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetIdfa";
+	}
+
+	public static string GetAndroidId()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetAndroidId";
+	}
+
+	public static string GetOSType()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetOSType";
+	}
+
+	public static string GetOSVersion()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetOSVersion";
+	}
+
+	public static string GetAppVersion()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetAppVersion";
+	}
+
+	public static string GetDeviceModel()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetDeviceModel";
+	}
+
+	public static string GetChannelId()
+	{
+		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetChannelId";
+	}
+
+	public static void QueryCurrentUser()
+	{
+	}
+
+	public static void Login()
+	{
+    }
+
+    public static void SwitchOrBind()
+	{
+	}
+
+	public static void Switch()
+	{
+	}
+
+	public static void Pay(string produceid, string ext, int type)
+	{
+	}
+
+	public static void EventLog(string key, string param1, string param2, string param3)
+	{
+	}
+
+	public static void QuerySkus(string[] productIdS)
+	{
+	}
+
+	public static void CustomerServerConversation(string hastable, params string[] tags)
+	{
+	}
+
+	public static void CustomerServerFAQ(string hastable, params string[] tags)
+	{
+	}
+
+	public static void TermsOfService()
+	{
+	}
+
+	public static void WebView(string url)
+	{
+	}
+
+	[SLua.DoNotToLua]
+	public static void SendJsonMessageToLua(string js)
+	{
+		// Enqueue under the same lock Update drains with, so callers on another thread cannot
+		// corrupt the queue.
+		lock (callbackqueue)
+		{
+			callbackqueue.Enqueue(js);
+		}
+	}
+
+
+	/// <summary>
+	/// Delivers every queued message in arrival order. Enqueue calls block until the whole drain
+	/// finishes, because delivery runs inside the lock.
+	/// </summary>
+	public static void Update()
+	{
+		lock (callbackqueue)
+		{
+			// If delivery throws, that message is already dequeued and dropped, and the rest wait
+			// for the next Update.
+			try
+			{
+				while (callbackqueue.Count != 0)
+				{
+					var js = callbackqueue.Dequeue();
+					GameRoot.GameApp_SendMessageToLua(js);
+				}
+			}
+			catch (Exception e)
+			{
+				Unity3dUtils.PlatformDebugExceptionLog(e);
+			}
+		}
+	}
+}

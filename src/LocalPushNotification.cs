@@ -1,0 +1,125 @@
+#region
+
+using SLua;
+using UnityEngine;
+
+#endregion
+
+[CustomLuaClass]
+public class LocalPushNotification
+{
+	/// <summary>
+	/// callHide schedules at most this many entries, in the order they were added.
+	/// </summary>
+	private static int max_alarm = 50;
+
+	private static string fullClassName = "com.bririvan.engine.UnityNotificationManager";
+
+	private class nitem
+	{
+		public string ptitle;
+		public string pContent;
+		public long ptime_stamp;
+		public bool isDailyLoop;
+	}
+
+	/// <summary>
+	/// Created on the first add. Null means nothing is queued.
+	/// </summary>
+	private static System.Collections.ArrayList m_notifyList;
+
+	// single gateway here, so that schedule should first clear, then callback to set
+	public static void RegisterLocalPushs()
+	{
+        // This only clears notifications already showing. Pending ones are scheduled later by
+        // callHide.
+        ClearNotifications();
+    }
+
+	//添加本地推送
+	public static void addLocalNotification(string title, string message, long delayseconds, bool pIsDailyloop)
+	{
+		if (m_notifyList == null)
+			m_notifyList = new System.Collections.ArrayList();
+		// The same title and message pair is rescheduled in place, never queued twice.
+		for (int i = 0; i < m_notifyList.Count; i++)
+		{
+			nitem tmp = (nitem)m_notifyList[i];
+			if (tmp.ptitle.CompareTo(title) == 0 && tmp.pContent.CompareTo(message) == 0)
+			{
+				// The delay is in seconds and is stored as an absolute time in ms: 60 gives now +
+				// 60000.
+				tmp.ptime_stamp = Common.currentTimeMillis() + delayseconds * 1000;
+				tmp.isDailyLoop = pIsDailyloop;
+				return;
+			}
+		}
+		nitem newItem = new nitem();
+		newItem.ptime_stamp = Common.currentTimeMillis() + delayseconds * 1000;
+		newItem.isDailyLoop = pIsDailyloop;
+		newItem.ptitle = title;
+		newItem.pContent = message;
+		Common.Log("local push：" + title + ":" + message);
+		m_notifyList.Add(newItem);
+	}
+
+	public static void callHide()
+	{
+		if (m_notifyList == null)
+			return;
+		long now = Common.currentTimeMillis();
+		for (int i = 0; i < m_notifyList.Count && i < max_alarm; i++)
+		{
+			nitem itemSend = (nitem)m_notifyList[i];
+			// Entries due within the next second, or already past, are skipped. The rest send
+			// their remaining whole seconds: 90500 ms ahead gives 90.
+			if (itemSend.ptime_stamp > now + 1000)
+				SendNotification_impl((itemSend.ptime_stamp - now) / 1000, itemSend.ptitle, itemSend.pContent);
+		}
+	}
+
+	public static void ClearWhileReconnect()
+	{
+		if (m_notifyList != null)
+		{
+			m_notifyList.Clear();
+			m_notifyList = null;
+		}
+	}
+
+	private static void SendNotification_impl(long delaySeconds, string title, string message)
+	{
+		Color32 bgColor = new Color32(255, 68, 68, 255);
+		bool sound = true;
+		bool vibrate = true;
+		bool lights = true;
+		string bigIcon = string.Empty;
+		// A fresh random id is used for each send, and it is not stored.
+		int id = new System.Random().Next();
+		SendNotification_impl(id, delaySeconds, title, message, bgColor, sound, vibrate, lights, bigIcon);
+	}
+
+	private static void SendNotification_impl(int id, long delaySeconds, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true, bool lights = true, string bigIcon = "")
+	{
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+		{
+			Common.Log("UNITY_ANDROID OneTime");
+            // The delay goes back to ms here. The colour is packed as 0xRRGGBB, so (255,68,68)
+            // gives 16729156.
+            pluginClass.CallStatic("SetNotification", id, delaySeconds * 1000, title, message, message, sound ? 1 : 0, vibrate ? 1 : 0, lights ? 1 : 0, bigIcon, "notify_icon_small", bgColor.r * 65536 + bgColor.g * 256 + bgColor.b, Application.identifier);
+		}
+	}
+
+	private static void CancelNotification(int id)
+	{
+
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+			pluginClass.CallStatic("CancelPendingNotification", id);
+	}
+
+	public static void ClearNotifications()
+	{
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+			pluginClass.CallStatic("ClearShowingNotifications");
+	}
+}

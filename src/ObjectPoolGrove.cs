@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to ObjectPoolItem and serves only as a distinct component type.
+/// </summary>
+public class ObjectPoolGrove : ObjectPoolItem
+{
+}
