@@ -1,6 +1,5 @@
 using System;
 using SLua;
-using Formation;
 public class Lua_Formation_ENMU_SQUARE_STAT : LuaObject {
 
 	public Lua_Formation_ENMU_SQUARE_STAT()

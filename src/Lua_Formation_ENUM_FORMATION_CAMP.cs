@@ -1,6 +1,5 @@
 using System;
 using SLua;
-using Formation;
 public class Lua_Formation_ENUM_FORMATION_CAMP : LuaObject {
 
 	public Lua_Formation_ENUM_FORMATION_CAMP()

@@ -122,7 +122,7 @@ public class ResourceMgr : MonoBehaviour
     public string getAssetbundlePath()
     {
         
-        return string.Empty;
+        return m_assetbundle_path;
     }
 
     /// <summary>
@@ -363,6 +363,7 @@ public class ResourceMgr : MonoBehaviour
             if (obj == null)
             {
                 Common.LogError("ResourceMgr - Load : can not load = " + asset_name);
+                return null;
             }
 
             UpdateObjectPoolName(obj, asset_name);

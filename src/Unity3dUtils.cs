@@ -58,11 +58,6 @@ public class Unity3dUtils
     public static void PlatformDebugExceptionLog(Exception e)
     {
         GameRoot.PlatformDebugLog(e.ToString());
-        string source = null;
-        char[] split = null;
-        // Split on a null string always throws NullReferenceException, so this method never
-        // returns normally after logging.
-        source.Split(split, 4);
     }
 
 }

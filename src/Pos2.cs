@@ -1,0 +1,5 @@
+public struct Pos2
+{
+    public int x;
+    public int y;
+}
