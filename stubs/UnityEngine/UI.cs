@@ -82,7 +82,13 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
-    public class VertexHelper { public void Clear() { } }
+    public class VertexHelper
+    {
+        readonly List<Vector3> m_verts = new List<Vector3>();
+        public int currentVertCount => m_verts.Count;
+        public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { m_verts.Add(position); }
+        public void Clear() { m_verts.Clear(); }
+    }
 
     public abstract class Graphic : UIBehaviour
     {
@@ -98,7 +104,14 @@ namespace UnityEngine.UI
         public Canvas canvas => GetComponentInParent<Canvas>();
         public virtual void SetAllDirty() { }
         public virtual void SetVerticesDirty() { }
-        protected virtual void OnPopulateMesh(VertexHelper vh) => vh.Clear();
+        // The mesh of the graphic: by default a quad over its rect.
+        protected virtual void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+            Rect r = rectTransform != null ? rectTransform.rect : new Rect(0, 0, 0, 0);
+            foreach (var p in new[] { new Vector2(r.xMin, r.yMin), new Vector2(r.xMin, r.yMax), new Vector2(r.xMax, r.yMax), new Vector2(r.xMax, r.yMin) })
+                vh.AddVert(p, color, Vector2.zero);
+        }
     }
 
     public abstract class MaskableGraphic : Graphic { public class CullStateChangedEvent : UnityEvent<bool> { } }
