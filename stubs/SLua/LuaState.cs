@@ -26,6 +26,8 @@ namespace SLua
         internal readonly Dictionary<Type, int> metaRefOfType = new Dictionary<Type, int>();
         internal readonly Dictionary<int, LuaDelegate> delegates = new Dictionary<int, LuaDelegate>();
         internal int delegateMapRef;
+        // references of collected LuaVars, released on the main thread by the next LuaVar made
+        internal readonly System.Collections.Concurrent.ConcurrentQueue<int> unrefs = new System.Collections.Concurrent.ConcurrentQueue<int>();
         // C functions handed to Lua must stay alive as long as the state
         readonly List<KeraLua.LuaFunction> pinnedNative = new List<KeraLua.LuaFunction>();
 
@@ -272,16 +274,24 @@ end
         internal LuaVar(LuaState state, int p)
         {
             this.state = state;
+            int old;
+            while (state.unrefs.TryDequeue(out old)) state.lua.Unref(LuaRegistry.Index, old);
             state.lua.PushCopy(p);
             valueref = state.lua.Ref(LuaRegistry.Index);
         }
 
         internal void push(Lua lua) { lua.RawGetInteger(LuaRegistry.Index, valueref); }
 
+        ~LuaVar()
+        {
+            if (valueref != 0) state.unrefs.Enqueue(valueref);
+        }
+
         public void Dispose()
         {
-            if (state != null && state.lua != null && valueref != 0) state.lua.Unref(LuaRegistry.Index, valueref);
+            if (state.lua != null && valueref != 0) state.lua.Unref(LuaRegistry.Index, valueref);
             valueref = 0;
+            GC.SuppressFinalize(this);
         }
     }
 
