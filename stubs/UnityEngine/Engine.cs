@@ -354,7 +354,8 @@ public class Application
     static string s_streaming, s_persistent;
     public static string dataPath { get; set; } = Directory.GetCurrentDirectory();
     public static string streamingAssetsPath { get => s_streaming ?? Path.Combine(dataPath, "StreamingAssets"); set => s_streaming = value; }
-    public static string persistentDataPath { get => s_persistent ?? Path.Combine(Path.GetTempPath(), "persistentData"); set => s_persistent = value; }
+    // exists, as on a device
+    public static string persistentDataPath { get => Directory.CreateDirectory(s_persistent ?? Path.Combine(Path.GetTempPath(), "persistentData")).FullName; set => s_persistent = value; }
     public static string identifier { get; set; } = "com.example.game";
 }
 
