@@ -85,105 +85,117 @@ public class LLHSDKUtils
 
 	public static void Init()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOInit(SendJsonMessageToLua);
 	}
 
 	public static string getAppID()
 	{
-		return "TODO QUARORIO_GetAppID";
+		return QUARORIO_GetAppID();
 	}
 
 	public static string getGameID()
 	{
-		return "TODO QUARORIO_GetGameID";
+		return QUARORIO_GetGameID();
 	}
 
 	public static string getAdjustToken()
 	{
-		return "TODO QUARORIO_GetAdjustToken";
+		return QUARORIO_GetAdjustToken();
 	}
 
 	public static string GetPackageName()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetPackageName";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetPackageName();
 	}
 
 	public static string GetIdfa()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetIdfa";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetIdfa();
 	}
 
 	public static string GetAndroidId()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetAndroidId";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetAndroidId();
 	}
 
 	public static string GetOSType()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetOSType";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetOSType();
 	}
 
 	public static string GetOSVersion()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetOSVersion";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetOSVersion();
 	}
 
 	public static string GetAppVersion()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetAppVersion";
+		return getApplicationVersionName();
 	}
 
 	public static string GetDeviceModel()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetDeviceModel";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetDeviceModel();
 	}
 
 	public static string GetChannelId()
 	{
-		return "TODO QUARORIO.SDK.LLHSDK.QUARORIOGetChannelId";
+		return QUARORIO.SDK.LLHSDK.QUARORIOGetChannelId();
 	}
 
 	public static void QueryCurrentUser()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOQueryCurrentUser();
 	}
 
 	public static void Login()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOLogin();
     }
 
     public static void SwitchOrBind()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOSwitchOrBind();
 	}
 
 	public static void Switch()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOSwitch();
 	}
 
 	public static void Pay(string produceid, string ext, int type)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOPay(produceid, ext, type);
 	}
 
 	public static void EventLog(string key, string param1, string param2, string param3)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOEventLog(key, param1, param2, param3);
 	}
 
 	public static void QuerySkus(string[] productIdS)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOQuerySkus(productIdS);
 	}
 
 	public static void CustomerServerConversation(string hastable, params string[] tags)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOCustomerServerConversation(hastable, tags);
 	}
 
 	public static void CustomerServerFAQ(string hastable, params string[] tags)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOCustomerServerFAQ(hastable, tags);
 	}
 
 	public static void TermsOfService()
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOTermsOfService();
 	}
 
 	public static void WebView(string url)
 	{
+		QUARORIO.SDK.LLHSDK.QUARORIOWebView(url);
 	}
 
 	[SLua.DoNotToLua]
