@@ -13,6 +13,7 @@ public static class Common
     public static char[] DATA_DELIMITER_LEVEL_1 = { '\n', '\r' };
 
     private static Dictionary<string, LuaFunction> s_lua_functions = new Dictionary<string, LuaFunction>();
+    private static LuaState s_lua_state;
 
     public static void Log(string str)
     {
@@ -53,6 +54,11 @@ public static class Common
     /// </summary>
     public static LuaFunction GetLuaFunction(string path)
     {
+        if (s_lua_state != LuaState.main)
+        {
+            Clear();
+            s_lua_state = LuaState.main;
+        }
         LuaFunction func;
         if (!s_lua_functions.TryGetValue(path, out func) && LuaState.main != null)
         {
