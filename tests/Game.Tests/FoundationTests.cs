@@ -97,11 +97,13 @@ namespace Game.Tests
         public void LayoutIsRebuiltAtStartWithoutErrors()
         {
             var errors = new List<string>();
-            Debug.logged += (level, message) => errors.Add(level);
+            System.Action<string, string> log = (level, message) => errors.Add(level);
+            Debug.logged += log;
             var go = new GameObject("layout");
             go.AddComponent<RectTransform>();
             go.AddComponent<UILayoutHelper>();
             Engine.Step(0.1f);
+            Debug.logged -= log;
             Assert.Empty(errors);
         }
 
