@@ -356,6 +356,10 @@ public class CSAudioMgr
             // The clone is marked playing so that destroying it after the fade runs
             // OnHandlerDestroy and decrements the group PlayCount that the original still holds.
             clone.IsPlaying = true;
+            // It also takes over the name (whose play count it releases), the master and the level.
+            clone.AudioName = handler.AudioName;
+            clone.IsSfx = handler.IsSfx;
+            clone.Volume = handler.Volume;
 
             AudioSource cloneSource = clone.audioSource;
             AudioSource srcSource = handler.audioSource;
@@ -380,6 +384,10 @@ public class CSAudioMgr
             srcSource.Stop();
             handler.IsPlaying = false;
             AllHandlers.Remove(handler);
+            if (handler.Group != null)
+            {
+                handler.Group.PlayingHandler.Remove(handler);
+            }
             
             cloneSource.Play();
             
@@ -635,8 +643,10 @@ public class CSAudioMgr
         // 重新设置BGM
         CSAudioConfig config = _curBgmHandler.Config;
 
-        // 淡出停止之前的BGM
+        // 淡出停止之前的BGM; FadeToStop clears the name, which the new handler keeps.
+        string bgmName = _curBgmName;
         FadeToStop(_curBgmHandler, 1);
+        _curBgmName = bgmName;
 
         // The old BGM fades out at speed 1 while the new handler fades in at speed 1 from the same
         // time, crossfading the two channel variants.
@@ -1666,14 +1676,14 @@ public class CSAudioMgr
         for (int i = 0; i < group.PlayingHandler.Count; i++)
         {
             CSAudioHandler h = group.PlayingHandler[i];
-            h.Volume = GetHandlerVolume(h, h.IsSfx);
-            h.FadeVolume(h.Volume, 0.5f, false);
+            h.FadeVolume(GetHandlerVolume(h, h.IsSfx), 0.5f, false);
         }
     }
 
     public static void StopAllSfx(float fadeTime)
     {
-		for (int i = 0; i < AllHandlers.Count; i++)
+        // Walks backwards so entries removed while stopping do not cause skips.
+        for (int i = AllHandlers.Count - 1; i >= 0; i--)
         {
             CSAudioHandler h = AllHandlers[i];
             if (h.IsSfx)
@@ -1687,7 +1697,7 @@ public class CSAudioMgr
                     }
                     else
                     {
-                        FadeToStop(h, fadeTime);
+                        FadeToStop(h, 1 / fadeTime);
                     }
                 }
             }
