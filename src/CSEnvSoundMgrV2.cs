@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Text;
 
 public class CSEnvSoundMgrV2
 {
@@ -13,11 +14,22 @@ public class CSEnvSoundMgrV2
     private const int m_env_sound_piece_width = 60; //大地图 60*60格子用于计算音效区域
 
     private const string m_end_sound_default_type = "0"; //<音效类型字符串>
+    private const string m_env_sound_data_file = "EnvSoundData.txt"; // one "x_y=type" a line
 
     public Dictionary<string, string> m_env_sound_data_dict = new Dictionary<string, string>(); //大地图格子用到的音效类型
 
     public CSEnvSoundMgrV2()
     {
+        byte[] data = GameRoot.GetFileContent(m_env_sound_data_file);
+        if (data == null)
+        {
+            return;
+        }
+        foreach (string line in Encoding.UTF8.GetString(data).Split(Common.DATA_DELIMITER_LEVEL_1, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] pair = line.Split(Common.DATA_DELIMITER_LEVEL_0);
+            m_env_sound_data_dict[pair[0]] = pair[1];
+        }
     }
 
     public static CSEnvSoundMgrV2 GetInstance()

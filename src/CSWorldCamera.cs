@@ -14,6 +14,15 @@ public class CSWorldCamera : MonoBehaviour
         camera = GetComponent<Camera>();
     }
 
+    /// <summary>
+    /// Hands the camera's ground position (x, z) to the ambient sound of the pieces in view.
+    /// </summary>
+    void Update()
+    {
+        Vector3 pos = transform.position;
+        CSEnvSoundMgrV2.GetInstance().UpdateEnvSound(new Vector2(pos.x, pos.z));
+    }
+
     void OnDestroy()
     {
         if (camera == GetComponent<Camera>())
