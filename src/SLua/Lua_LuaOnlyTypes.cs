@@ -1,6 +1,6 @@
 using System;
 
-// Registrations of the member-less types in LuaOnlyTypes.cs and of three BCL types the bind list names.
+// Registrations of the member-less types in LuaOnlyTypes.cs, CSEnvSoundMgr.CSEnvSoundObj and three BCL types the bind list names.
 public class Lua_BuildingGroundHelper : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(BuildingGroundHelper)); } }
 public class Lua_BuildingGroundHelper_BuildingState : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(BuildingGroundHelper.BuildingState)); } }
 public class Lua_BuildingUITexture : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(BuildingUITexture)); } }
@@ -48,3 +48,4 @@ public class Lua_UISortOrderConfig : LuaTypeWrapper { public static void reg(Int
 public class Lua_System_Collections_Generic_List_1_int : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(System.Collections.Generic.List<int>), "System.Collections.Generic.List_1_int"); } }
 public class Lua_System_Collections_Generic_Dictionary_2_int_string : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(System.Collections.Generic.Dictionary<int, string>), "System.Collections.Generic.Dictionary_2_int_string"); } }
 public class Lua_System_String : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(string)); } }
+public class Lua_CSEnvSoundMgr_CSEnvSoundObj : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(CSEnvSoundMgr.CSEnvSoundObj)); } }
