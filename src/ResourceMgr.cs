@@ -824,7 +824,8 @@ public class ResourceMgr : MonoBehaviour
                 var ab = OpenAssetBundle(assetbundle_key, false);
             }
 
-            asset = m_assetbundle_dict[assetbundle_key].LoadAsset(asset_name);
+            if (m_assetbundle_dict.ContainsKey(assetbundle_key))
+                asset = m_assetbundle_dict[assetbundle_key].LoadAsset(asset_name);
 
             try
             {

@@ -365,6 +365,8 @@ namespace SLua
         public static void pushValue(IntPtr l, double d) { lua(l).PushNumber(d); }
         public static void pushValue(IntPtr l, string s) { pushString(lua(l), s); }
         public static void pushValue(IntPtr l, object o) { pushObject(LuaState.get(l), l, o); }
+        // without it an engine object would take the bool overload through Object's implicit bool
+        public static void pushValue(IntPtr l, UnityEngine.Object o) { pushObject(LuaState.get(l), l, o); }
         public static void pushEnum(IntPtr l, int e) { lua(l).PushInteger(e); }
 
         static void pushTable(Lua L, string[] keys, params float[] values)
