@@ -294,6 +294,9 @@ public class ResourceMgr : MonoBehaviour
     [DoNotToLua]
     public void Reset()
     {
+        // A load in flight would resume on the cleared queue and cache an asset destroyed below.
+        StopAllCoroutines();
+        m_is_loading = false;
         m_request_seq.Clear();
         m_instantiate_async_request_seq.Clear();
         m_instantiate_one_per_frame_request_seq.Clear();

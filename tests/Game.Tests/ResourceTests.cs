@@ -84,18 +84,38 @@ namespace Game.Tests
             Run(@"mgr:InitUnity3dPath()
                   mgr.m_unload_resource_dict_time = 5 mgr.m_unload_unused_asset_time = 10 mgr.m_unload_unused_asset_count = 1
                   plain = mgr:Load('Plain') mgr:Load('TexHolder') mgr:Load('UIMat')
+                  idle = mgr:Instantiate('Pooled') mgr:Destroy(idle)
                   function cached(name) local c = false mgr:LoadAsync(name, function() c = true end) return c end");
             Steps(9, 1);
             Assert.Equal(true, Run("return cached('Plain')"));
             Engine.Step(1);
             // The pass drops one expired entry (TexHolder); Plain's use refreshed it, UIMat waits for the next pass.
             Assert.Equal(new object[] { false, true, true }, new[] { Run("return cached('TexHolder')"), Run("return cached('Plain')"), Run("return cached('UIMat')") });
+            // The pass also destroys the idle objects of pools unused for a minute.
+            Assert.False(Get<GameObject>("return idle") == null);
+            Steps(50, 1);
+            Assert.True(Get<GameObject>("return idle") == null);
             var plain = Get<GameObject>("return plain");
             Run("mgr:UnloadAssetBundle('common')");
             Assert.True(plain == null);
             Assert.NotSame(plain, Run("return mgr:Load('Plain')"));
             Run("mgr:RemoveAssetPathDict('common')");
             Assert.Equal(false, Run("return mgr:HasAsset('Plain')"));
+        }
+
+        [Fact]
+        public void ResetDropsTheLoadInFlightAndLaterLoadsGetLiveAssets()
+        {
+            mgr.InitUnity3dPath();
+            Object got = null;
+            mgr.LoadAsync("Plain", o => got = o);
+            Engine.Step(0.1f);
+            mgr.Reset();
+            mgr.InitUnity3dPath();
+            mgr.LoadAsync("Plain", o => got = o);
+            Steps(2);
+            Assert.False(got == null);
+            Assert.Same(got, mgr.Load("Plain"));
         }
 
         [Fact]
@@ -207,6 +227,73 @@ namespace Game.Tests
             Assert.Null(Run("return mgr:LoadByType(name, UnityEngine.Sprite)"));
             Assert.Null(Run("return mgr:LoadFromResources(name)"));
             Assert.Equal("nil nil", Run("return table.concat(got, ' ')"));
+        }
+
+        [Fact]
+        public void PoolHandlerParksIdleObjectsAndEmptiesThePoolsWhenDestroyed()
+        {
+            mgr.InitUnity3dPath();
+            var handler = ObjectPoolMgr.GetInstance().m_handler;
+            var a = (GameObject)mgr.Instantiate("Pooled");
+            mgr.Destroy(a);
+            Assert.Same(handler.transform, a.transform.parent);
+            Object.Destroy(handler);
+            Engine.Step(0.1f);
+            Assert.True(a == null);
+            Assert.False(mgr.Instantiate("Pooled") == null);
+        }
+
+        [Fact]
+        public void AutoDespawnGoesBackToItsPoolAfterItsDelayEachTimeItSpawns()
+        {
+            mgr.InitUnity3dPath();
+            var a = (GameObject)mgr.Instantiate("Pooled");
+            Steps(15);
+            Assert.True(a.activeSelf);
+            Steps(10);
+            Assert.False(a.activeSelf);
+            Assert.Same(a, mgr.Instantiate("Pooled"));
+            Steps(15);
+            Assert.True(a.activeSelf);
+            Steps(10);
+            Assert.False(a.activeSelf);
+        }
+
+        [Fact]
+        public void BuildingIconTurnsOpaqueWhenItRespawns()
+        {
+            Run("mgr:InitUnity3dPath() extra()");
+            var icon = (GameObject)mgr.Instantiate("RssIcon");
+            var image = icon.GetComponent<Image>();
+            Assert.Equal(1, image.color.a);
+            image.color = new Color(1, 1, 1, 0);
+            mgr.Destroy(icon);
+            Assert.Same(icon, mgr.Instantiate("RssIcon"));
+            Assert.Equal(1, image.color.a);
+        }
+
+        [Fact]
+        public void ResourceNumberPopupIsRemovedWhenItsAnimationEnds()
+        {
+            var popup = new GameObject("popup");
+            var number = new GameObject("number");
+            number.transform.SetParent(popup.transform);
+            number.AddComponent<CityResNumAnimation>();
+            number.SendMessage("AnimationEnd");
+            Engine.Step(0.1f);
+            Assert.True(popup == null && number == null);
+        }
+
+        [Fact]
+        public void TestButtonOpensTheTaskPanelUnderIt()
+        {
+            var test = Add<uguiTest>("ui");
+            test.btn = Add<Button>("button");
+            Engine.Step(0.1f);
+            test.btn.onClick.Invoke();
+            var panel = (RectTransform)test.transform.GetChild(0);
+            Assert.StartsWith("TaskPanel", panel.name);
+            Assert.Equal(Vector2.zero, panel.sizeDelta);
         }
     }
 }
