@@ -92,6 +92,14 @@ namespace Game.Tests
             FenvebexChatHelper.GetInstance().cbImpl(IntPtr.Zero, 1, "after");
             Engine.Step(0.1f);
             Assert.Equal("after", Run("return chat"));
+
+            // The catches of the game rely on this only logging.
+            string last = null;
+            Action<string, string> keep = (level, message) => last = message;
+            Debug.logged += keep;
+            Unity3dUtils.PlatformDebugExceptionLog(new InvalidOperationException("lost"));
+            Debug.logged -= keep;
+            Assert.Contains("lost", last);
         }
     }
 }
