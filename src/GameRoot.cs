@@ -31,6 +31,7 @@ public class GameRoot : MonoBehaviour
         CreateChild("ResourceMgr", typeof(ResourceMgr));
         CreateChild("ObjectPool", typeof(ObjectPoolHandler));
         CreateChild("ExtHttp", typeof(ExtHttp));
+        CreateChild("RssAnimation", typeof(RssAnimation));
         GameObject world_camera = CreateChild("WorldCamera", typeof(Camera), typeof(CSWorldCamera), typeof(LodScalerMgr), typeof(LodCamera));
         world_camera.transform.position = new Vector3(0, 20, -12);
         world_camera.transform.eulerAngles = new Vector3(60, 0, 0);

@@ -512,6 +512,11 @@ public class ResourceMgr : MonoBehaviour
     public Object Instantiate(string path)
     {
         GameObject game_object = Load(path) as GameObject;
+        // Load has logged a missing asset; callers test the result as Instantiate(Object) gives it.
+        if (game_object == null)
+        {
+            return null;
+        }
         ObjectPoolItem pool_item = game_object.GetComponent<ObjectPoolItem>();
         if (pool_item != null)
         {

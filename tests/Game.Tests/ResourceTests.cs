@@ -226,6 +226,7 @@ namespace Game.Tests
             Assert.Null(Run("return mgr:Load(name)"));
             Assert.Null(Run("return mgr:LoadByType(name, UnityEngine.Sprite)"));
             Assert.Null(Run("return mgr:LoadFromResources(name)"));
+            Assert.Null(Run("return mgr:Instantiate(name)"));
             Assert.Equal("nil nil", Run("return table.concat(got, ' ')"));
         }
 
