@@ -244,6 +244,14 @@ namespace SLua
             return new LuaException(string.Format("{0} expected at argument {1}, got {2}", t.Name, p, L.TypeName(L.Type(p))));
         }
 
+        // The engine's types are registered without members, so a script cannot call GetComponent: a
+        // GameObject passed where a component is asked for stands for its component of that type.
+        static object asComponent(object o, Type t)
+        {
+            GameObject go = o as GameObject;
+            return go != null && typeof(Component).IsAssignableFrom(t) ? go.GetComponent(t) : o;
+        }
+
         // converts the Lua value at p to t, or throws when it cannot
         internal static object toObject(LuaState state, IntPtr l, int p, Type t)
         {
@@ -284,7 +292,7 @@ namespace SLua
                     if (typeof(Delegate).IsAssignableFrom(t)) return LuaDelegation.getDelegate(state, L, p).get(t);
                     break;
                 case LuaType.UserData:
-                    object o = userdata(state, L, p);
+                    object o = asComponent(userdata(state, L, p), t);
                     if (o != null && (t == typeof(object) || t.IsInstanceOfType(o))) return o;
                     break;
             }
@@ -350,7 +358,7 @@ namespace SLua
                 case LuaType.Table:
                     return t == typeof(LuaTable) || isStructTable(t) || t.IsArray || isList(t) || t == typeof(Type) || typeof(Delegate).IsAssignableFrom(t);
                 case LuaType.UserData:
-                    object o = userdata(LuaState.get(l), L, p);
+                    object o = asComponent(userdata(LuaState.get(l), L, p), t);
                     return o != null && t.IsInstanceOfType(o);
             }
             return false;

@@ -192,6 +192,7 @@ end
         // runs every binder ([LuaBinder(n)] classes with a static GetBindList) in ascending n
         public void bindAll()
         {
+            UnityEngine.Engine.LoadAssemblies();
             var binders = AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); } })
                 .Select(t => new { t, attr = t.GetCustomAttribute<LuaBinderAttribute>() })

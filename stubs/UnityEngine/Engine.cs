@@ -262,10 +262,16 @@ public static class Engine
     {
         var r = Search(match);
         if (r != null || s_scanned) return r;
+        LoadAssemblies();
+        return Search(match);
+    }
+    // As in Unity, where every assembly of the game is loaded at start.
+    internal static void LoadAssemblies()
+    {
+        if (s_scanned) return;
         s_scanned = true;
         foreach (var f in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
             try { System.Reflection.Assembly.Load(new AssemblyName(Path.GetFileNameWithoutExtension(f))); } catch { }
-        return Search(match);
     }
     static Type Search(Func<Type, bool> match)
     {
