@@ -59,7 +59,6 @@ public class GameRoot : MonoBehaviour
         {
             s_lua_state.Dispose();
         }
-        Common.Clear();
         s_lua_state = new LuaState();
         s_lua_state.bindAll();
         s_skip_lua_update = false;
