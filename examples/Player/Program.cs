@@ -1,10 +1,12 @@
 // The host's part, as Unity's player and boot scene would do it: points the engine at the game's data,
 // creates the GameRoot object and runs frames until the start script sets the Lua global `quit` or the
-// frame limit. An optional argument is an address the script's `Fetch` requests once it has booted.
+// frame limit; when the game loads the Restart scene, it boots the game again as that scene's object
+// would. An optional argument is an address the script's `Fetch` requests once it has booted.
 using System;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 static class Program
 {
@@ -19,9 +21,17 @@ static class Program
         Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
         GameRoot.s_start_script = Path.Combine(root, "examples", "Player", "main.lua");
         new GameObject("GameRoot").AddComponent<GameRoot>();
+        int scenes = 0;
         for (int frame = 0; frame < FrameLimit; frame++)
         {
             Engine.Step(FrameTime);
+            for (; scenes < SceneManager.loadedSceneNames.Count; scenes++)
+            {
+                if (SceneManager.loadedSceneNames[scenes] == "Restart")
+                {
+                    Unity3dUtils.RestartGameCallFromRestartScense();
+                }
+            }
             if (frame == 0 && args.Length > 0)
             {
                 GameRoot.s_lua_state.getFunction("Fetch").call(args[0]);

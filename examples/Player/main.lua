@@ -1,11 +1,14 @@
 -- The game's start script for the example player: boots as the game would and prints each result.
+-- After 30 frames it restarts the game once, which runs this script again in a fresh Lua state.
+local restarts = ExtHttp.GetInstance().m_restartcount
+print("boot after restarts", restarts)
 local res = ResourceMgr.GetInstance()
 res:InitUnity3dPath()
 print("bundle path", res:getAssetbundlePath())
 
 CSAudioMgr.LoadConfig()
 CSAudioMgr.PlayBgm("bgm_a")
-print("bgm", CSAudioMgr.GetCurBgmName())
+print("bgm", CSAudioMgr.GetCurBgmName(), "handlers", #CSAudioMgr.GetHandlersByName("bgm_a"))
 
 CSKingdomGroupMgr.InitKindomKeyMap({{1, 2}})
 CSKingdomGroupMgr.SetSize(7200, 7200, 0, 14399, 0, 7199)
@@ -20,7 +23,7 @@ local formation = res:Instantiate("Formation")
 Formation.InitFormationS(formation, "pike,bow,horse", {r = 1, g = 1, b = 1, a = 1}, "")
 Formation.InitPositionS(formation, {x = 10, y = 20}, {x = 10, y = 30})
 local shown = Formation.GetShowPositionS(formation)
-print("formation at", shown.x, shown.z)
+print("formation at", shown.x, shown.z, "rows", formation:GetComponent(Formation).max_row_number)
 
 LocalPushNotification.addLocalNotification("Harvest", "Your farms are full", 3600, false)
 LocalPushNotification.callHide()
@@ -45,6 +48,6 @@ function Update(dt)
     frames = frames + 1
     if not pending and frames >= 30 then
         print("bgm playing after", frames, "frames:", CSAudioMgr.GetCurBgmName())
-        quit = true
+        if restarts > 0 then quit = true else Unity3dUtils.RestartGame() end
     end
 end

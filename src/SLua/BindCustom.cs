@@ -106,6 +106,8 @@ namespace SLua {
 				Lua_UISortOrderConfig.reg,
 				Lua_System_Collections_Generic_List_1_int.reg,
 				Lua_System_Collections_Generic_Dictionary_2_int_string.reg,
+				LuaUnityEvent_string_int.reg,
+				LuaUnityEvent_List_UnityEngine_Rect__string.reg,
 				Lua_System_String.reg
 			};
 			// Each call builds a fresh array, so a caller that alters the result does not affect

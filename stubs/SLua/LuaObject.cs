@@ -483,7 +483,7 @@ namespace SLua
             if (!state.metaRefOfType.TryGetValue(type, out r))
             {
                 string name = registeredName(state, type);
-                if (name == null) r = state.defaultMetaRef;
+                if (name == null) r = type.IsArray ? state.arrayMetaRef : state.defaultMetaRef;
                 else
                 {
                     state.pushS();
@@ -512,6 +512,32 @@ namespace SLua
             }
             catch (Exception) { }
             return 0;
+        }
+
+        internal static int arrayLength(IntPtr l)
+        {
+            try
+            {
+                Array a = (Array)userdata(LuaState.get(l), lua(l), 1);
+                lua(l).PushBoolean(true);
+                lua(l).PushInteger(a.Length);
+                return 2;
+            }
+            catch (Exception e) { return error(l, e); }
+        }
+
+        internal static int arrayItem(IntPtr l)
+        {
+            try
+            {
+                Array a = (Array)userdata(LuaState.get(l), lua(l), 1);
+                int i;
+                checkType(l, 2, out i);
+                lua(l).PushBoolean(true);
+                pushObject(LuaState.get(l), l, a.GetValue(i));
+                return 2;
+            }
+            catch (Exception e) { return error(l, e); }
         }
 
         internal static int tostringObject(IntPtr l)

@@ -16,7 +16,7 @@ namespace SLua
         public static LuaState main;
 
         internal Lua lua;
-        internal int sRef, tryRef, cacheRef, defaultMetaRef;
+        internal int sRef, tryRef, cacheRef, defaultMetaRef, arrayMetaRef;
         internal readonly List<object> objects = new List<object> { null };
         internal readonly Stack<int> freeSlots = new Stack<int>();
         internal readonly Dictionary<object, int> slotOf = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
@@ -34,7 +34,7 @@ namespace SLua
         public IntPtr L { get { return lua.Handle; } }
 
         const string Boot = @"
-local S, gc, tostr, eq, findparent, write = ...
+local S, gc, tostr, eq, findparent, write, alen, aget = ...
 S.records = {}
 S.typenames = setmetatable({}, {__mode = 'k'})
 S.cache = setmetatable({}, {__mode = 'v'})
@@ -46,6 +46,8 @@ local function check(ok, ...)
   error((...), 2)
 end
 function S.wrap(f) return function(...) return check(f(...)) end end
+-- a C# array: its length and its items by C# index
+S.array = {__gc = gc, __tostring = tostr, __eq = eq, __sluaobj = true, __len = S.wrap(alen), __index = S.wrap(aget)}
 function S.traceback(msg) return debug.traceback(tostring(msg), 2) end
 local function parent(R)
   if R.parent == nil then
@@ -119,13 +121,14 @@ end
             lua.NewTable();
             lua.PushCopy(-1);
             sRef = lua.Ref(LuaRegistry.Index);
-            foreach (LuaCSFunction f in new LuaCSFunction[] { LuaObject.gcObject, LuaObject.tostringObject, LuaObject.eqObject, findParent, write })
+            foreach (LuaCSFunction f in new LuaCSFunction[] { LuaObject.gcObject, LuaObject.tostringObject, LuaObject.eqObject, findParent, write, LuaObject.arrayLength, LuaObject.arrayItem })
                 pushFunction(f);
-            if (lua.PCall(6, 0, 0) != LuaStatus.OK)
+            if (lua.PCall(8, 0, 0) != LuaStatus.OK)
                 throw new LuaException(lua.ToString(-1, false));
             tryRef = refField("traceback");
             cacheRef = refField("cache");
             defaultMetaRef = refField("default");
+            arrayMetaRef = refField("array");
             delegateMapRef = refField("delegates");
         }
 

@@ -1,6 +1,7 @@
 // Replacement for SLua's generated wrappers of the engine's own types: each registers the stand-in type
 // under its full name with its parent (enums: their values), and no members, since no code of this
-// project calls them through Lua. LuaTypeWrapper serves the game's member-less types the same way.
+// project calls them through Lua; GameObject has GetComponent alone. LuaTypeWrapper serves the game's
+// member-less types the same way.
 using System;
 using SLua;
 
@@ -23,7 +24,39 @@ public class Lua_UnityEngine_Object : LuaTypeWrapper { public static void reg(In
 public class Lua_UnityEngine_Component : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.Component)); } }
 public class Lua_UnityEngine_Behaviour : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.Behaviour)); } }
 public class Lua_UnityEngine_Camera : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.Camera)); } }
-public class Lua_UnityEngine_GameObject : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.GameObject)); } }
+// GameObject's one member: the way the game's Lua reaches a component, by its type table or its class
+// name; nil when the object has none.
+public class Lua_UnityEngine_GameObject : LuaTypeWrapper {
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int GetComponent(IntPtr l) {
+		try {
+			UnityEngine.GameObject self = checkSelf<UnityEngine.GameObject>(l);
+			UnityEngine.Component c = null;
+			if (LuaDLL.lua_type(l, 2) == LuaTypes.LUA_TSTRING) {
+				string name;
+				checkType(l, 2, out name);
+				foreach (UnityEngine.Component x in self.GetComponents<UnityEngine.Component>())
+					if (c == null && (x.GetType().Name == name || x.GetType().FullName == name)) c = x;
+			}
+			else {
+				Type t;
+				checkType(l, 2, out t);
+				c = self.GetComponent(t);
+			}
+			pushValue(l, true);
+			pushValue(l, c);
+			return 2;
+		}
+		catch (Exception e) {
+			return error(l, e);
+		}
+	}
+	public static void reg(IntPtr l) {
+		getTypeTable(l, "UnityEngine.GameObject");
+		addMember(l, GetComponent);
+		createTypeMetatable(l, null, typeof(UnityEngine.GameObject), typeof(UnityEngine.Object));
+	}
+}
 public class Lua_UnityEngine_Renderer : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.Renderer)); } }
 public class Lua_UnityEngine_TrailRenderer : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.TrailRenderer)); } }
 public class Lua_UnityEngine_LineRenderer : LuaTypeWrapper { public static void reg(IntPtr l) { reg(l, typeof(UnityEngine.LineRenderer)); } }

@@ -119,6 +119,13 @@ public static class Engine
     internal static void Destroy(Object o, float t)
     {
         if (o == null) return;
+        // As in Unity, an asset (a prefab template is one, with its parts) is not destroyed this way.
+        var g = o as GameObject ?? (o as Component)?.go;
+        if (g != null ? !g.inScene : o.asset)
+        {
+            Debug.LogError("Destroying assets is not permitted to avoid data loss: " + o.name);
+            return;
+        }
         if (t > 0) s_delayed.Add((o, Time.time + t));
         else if (!s_doomed.Contains(o)) s_doomed.Add(o);
     }

@@ -17,7 +17,8 @@ public class Object
 {
     static int s_next;
     internal int id = ++s_next;
-    internal bool destroyed;
+    // asset: loaded from a bundle or Resources, which Object.Destroy leaves in place
+    internal bool destroyed, asset;
     string m_name = "";
 
     public Object() { Engine.all.Add(this); }
@@ -60,6 +61,7 @@ public class Object
             default:
                 var a = (Object)o.MemberwiseClone();
                 a.id = ++s_next;
+                a.asset = false;
                 a.name += "(Clone)";
                 Engine.all.Add(a);
                 return a;

@@ -163,6 +163,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ABgmChannelSwitchSkippedNearTheEndLeavesTheOtherClipPlayable()
+        {
+            Run("A.PlayBgm('bgm_ch')");
+            Step(1.5f);
+            Run("A.SetChannel('bgm', 2)");
+            Step(0.1f);
+            Assert.Equal("ch_a", Src(CSAudioMgr.GetHandlerByName("bgm_ch")).clip.name);
+            Assert.Equal(3f, (float)(double)Run("return A.GetSfxTime('bgm_ch')"), 3);
+        }
+
+        [Fact]
         public void GroupLimitsIgnoreOrStopTheOldestAndAPlayingGroupTurnsAnotherDown()
         {
             Run("A.PlayBgm('bgm_a') c1 = A.PlayOneShot('click') A.PlayOneShot('click') A.PlayOneShot('click')");

@@ -71,7 +71,7 @@ namespace Game.Tests
             run.WaitForExit();
             server.Stop();
             Assert.Equal(0, run.ExitCode);
-            foreach (string line in new[] { "bgm\tbgm_a", "server position\t1800.0\t100.0\t2", "fog tiles\t15", "formation at\t10.0\t20.0", "notification queued", "http\t200\tpong", "bgm playing after" })
+            foreach (string line in new[] { "bgm\tbgm_a\thandlers\t1", "server position\t1800.0\t100.0\t2", "fog tiles\t15", "formation at\t10.0\t20.0\trows\t4", "notification queued", "http\t200\tpong", "bgm playing after", "boot after restarts\t2" })
                 Assert.True(output.Contains(line), output);
         }
     }

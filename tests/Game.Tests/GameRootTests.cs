@@ -1,14 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using SLua;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// The start (GameRoot running Data/boot.lua) and the restart flow of Unity3dUtils.
+    /// The start (GameRoot running Data/boot.lua), what its Lua state reaches, and the restart flow of
+    /// Unity3dUtils.
     /// </summary>
     public class GameRootTests : GameTest
     {
@@ -53,6 +56,41 @@ namespace Game.Tests
             Assert.Equal("{\"code\":0}", Run("return sdk"));
             Assert.NotNull(GameRoot.GetFileContent("LodLevels.txt"));
             Assert.Null(GameRoot.GetFileContent("none.txt"));
+        }
+
+        [Fact]
+        public void AScriptReachesTheComponentOfAnInstantiatedPrefabByTypeOrName()
+        {
+            Boot();
+            Run("go = ResourceMgr.GetInstance():Instantiate('Formation') f = go:GetComponent(Formation) f.max_row_number = 7");
+            Assert.Equal(7, ((Formation)Run("return f")).max_row_number);
+            Assert.Equal(true, Run("return go:GetComponent('Formation') == f and go:GetComponent(TileCollideManager) == nil"));
+        }
+
+        [Fact]
+        public void AnArrayReachesLuaWithItsLengthAndItsItemsByCSharpIndex()
+        {
+            Boot();
+            Run("CSAudioMgr.LoadConfig() CSAudioMgr.PlayBgm('bgm_a') h = CSAudioMgr.GetHandlersByName('bgm_a')");
+            Assert.Equal(1.0, Run("return #h"));
+            Assert.Same(CSAudioMgr.GetHandlerByName("bgm_a"), Run("return h[0]"));
+            Assert.Throws<LuaException>(() => Run("return h[1]"));
+        }
+
+        [Fact]
+        public void LuaListenersOnBothUnityEventTypesRunUntilRemoved()
+        {
+            Boot();
+            var named = new UnityEvent<string, int>();
+            var rects = new UnityEvent<List<Rect>, string>();
+            Set("named", named);
+            Set("rects", rects);
+            Run(@"got = {} function f1(s, i) got[#got + 1] = s .. i end function f2(l, s) got[#got + 1] = s end
+                  named:AddListener(f1) rects:AddListener(f2) named:Invoke('a', 1)");
+            rects.Invoke(new List<Rect>(), "b");
+            Run("named:RemoveListener(f1) rects:RemoveListener(f2) named:Invoke('c', 2)");
+            rects.Invoke(new List<Rect>(), "d");
+            Assert.Equal("a1 b", Run("return table.concat(got, ' ')"));
         }
 
         [Fact]
