@@ -35,8 +35,12 @@ public class Lua_UnityEngine_GameObject : LuaTypeWrapper {
 			if (LuaDLL.lua_type(l, 2) == LuaTypes.LUA_TSTRING) {
 				string name;
 				checkType(l, 2, out name);
-				foreach (UnityEngine.Component x in self.GetComponents<UnityEngine.Component>())
-					if (c == null && (x.GetType().Name == name || x.GetType().FullName == name)) c = x;
+				foreach (UnityEngine.Component x in self.GetComponents<UnityEngine.Component>()) {
+					if (x.GetType().Name == name || x.GetType().FullName == name) {
+						c = x;
+						break;
+					}
+				}
 			}
 			else {
 				Type t;
