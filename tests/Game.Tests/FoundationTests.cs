@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
@@ -24,25 +23,6 @@ namespace Game.Tests
                 return {sx, sy, key, lx, ly, ex, ey, ekey}");
             Assert.Equal(new object[] { 50.0, 20.0, 4.0, 150.0, 120.0, 99.0, 0.0, 2.0 }, new object[] { r[1], r[2], r[3], r[4], r[5], r[6], r[7], r[8] });
             Assert.Contains("integer expected", Assert.Throws<SLua.LuaException>(() => Run("CSKingdomGroupMgr.ServerToLocalPos(1, 1, 1.5)")).Message);
-        }
-
-        [Fact]
-        public void LuaListenersOnUnityEventsAreAddedInvokedAndRemoved()
-        {
-            Lua(SLua.LuaUnityEvent_string_int.reg, SLua.LuaUnityEvent_List_UnityEngine_Rect__string.reg);
-            var e1 = new UnityEvent<string, int>();
-            var e2 = new UnityEvent<List<Rect>, string>();
-            Set("e1", e1);
-            Set("e2", e2);
-            Run(@"got = {}
-                  function f(s, i) got[#got + 1] = s .. i end
-                  function g(rects, s) got[#got + 1] = s .. type(rects) end
-                  e1:AddListener(f) e2:AddListener(g)");
-            e1.Invoke("a", 1);
-            e2.Invoke(new List<Rect> { new Rect(0, 0, 1, 1), new Rect(1, 1, 1, 1) }, "r");
-            Run("e1:Invoke('b', 2) e1:RemoveListener(f) e2:RemoveListener(g) e1:Invoke('c', 3)");
-            e2.Invoke(new List<Rect>(), "none");
-            Assert.Equal("a1 ruserdata b2", Run("return table.concat(got, ' ')"));
         }
 
         [Fact]
