@@ -2,8 +2,8 @@ using System.Collections.Generic;
 namespace ArabicHelp
 {
 	/// <summary>
-	/// All working buffers are static and reused between calls. The list returned by ExtractStrings
-	/// is overwritten by the next call.
+	/// ExtractStrings' buffers are static and reused between calls. The list it returns is
+	/// overwritten by the next call, so CorrectString corrects a copy of it.
 	/// </summary>
 	public class ArabicFixer
 	{
@@ -17,7 +17,6 @@ namespace ArabicHelp
 
 		private static List<string> exTractedStrings = new List<string>(10);
 		private static System.Text.StringBuilder esStringBuilder = new System.Text.StringBuilder(300);
-		private static System.Text.StringBuilder ctStringBuilder = new System.Text.StringBuilder(1000);
 
 		private static string Fix(string str)
 		{
@@ -62,10 +61,10 @@ namespace ArabicHelp
 			ArabicFixerTool.showTashkeel = showTashkeel;
 			ArabicFixerTool.useHinduNumbers = useHinduNumbers;
 			#region Multi-line support
-			// Normalising to Environment.NewLine lets one separator split both forms. Each line is
-			// reshaped on its own and rejoined in order.
+			// CR+LF and LF both become Environment.NewLine, so one separator splits them. Each line
+			// is reshaped on its own and rejoined in order.
 			if (str.Contains("\n"))
-				str = str.Replace("\n", System.Environment.NewLine);
+				str = str.Replace("\r\n", "\n").Replace("\n", System.Environment.NewLine);
 			if (str.Contains(System.Environment.NewLine))
 			{
 				string[] stringSeparators = new string[] { System.Environment.NewLine };
@@ -148,7 +147,7 @@ namespace ArabicHelp
 				if (inputStr[i].Equals('<'))
 				{
 					int tagIndex = StartsWithTag(inputStr, i);
-					if (tagIndex >= 0)
+					if (tagIndex >= 0 && inputStr.IndexOf(endTags[tagIndex], i) >= 0)
 					{
 						// Recover the whole tag , indexOf returns the index of the first occurrance. First occurrence of an end tag indicates the tag
 						// have been ended.
@@ -160,7 +159,8 @@ namespace ArabicHelp
 					}
 					else
 					{
-						// A '<' that opens no known tag becomes its own one-character entry.
+						// A '<' that opens no known tag, or one never closed, becomes its own
+						// one-character entry.
 						exTractedStrings.Add("<");
 					}
 				}
@@ -201,7 +201,8 @@ namespace ArabicHelp
 		private static string CorrectBetweenTags(string text)
 		{
 			// Splits off the first opening tag and everything from the last "</", then handles the
-			// text between. "<b><i>x</i></b>" yields "<b>", "</b>" and "<i>x</i>", which recurses.
+			// text between. "<b>y<i>x</i></b>" yields "<b>", "</b>" and "y<i>x</i>", which is
+			// corrected as a whole text is.
 			string res = string.Empty;
 
 			// Get the first > in the text
@@ -214,10 +215,10 @@ namespace ArabicHelp
 			string endTag = text.Substring(lastTagStartsAt, text.Length - lastTagStartsAt);
 			string innerText = text.Substring(firstTag.Length, text.Length - firstTag.Length - endTag.Length);
 
-			if (StartsWithTag(innerText, 0) >= 0 && EndsWithTag(innerText, 0) >= 0)
+			if (innerText.IndexOf('<') >= 0)
 			{
 				// We have a tag inside another tag
-				innerText = CorrectBetweenTags(innerText);
+				innerText = CorrectString(innerText);
 			}
 			else
 			{
@@ -236,8 +237,9 @@ namespace ArabicHelp
 		/// </summary>
 		private static string CorrectText(List<string> inputStrings)
 		{
-			// Entries are rewritten in place in the shared list as they are appended.
-			ctStringBuilder.Length = 0;
+			// Entries are rewritten in place in the list as they are appended. The builder is this
+			// call's own: a tag block with nested tags corrects its inner text through CorrectString.
+			System.Text.StringBuilder ctStringBuilder = new System.Text.StringBuilder(1000);
 			for (int i = 0; i < inputStrings.Count; i++)
 			{
 				// Only an entry that both opens and closes with a known tag is treated as a block.
@@ -261,7 +263,7 @@ namespace ArabicHelp
 		/// </summary>
 		public static string CorrectString(string text)
 		{
-			return CorrectText(ExtractStrings(text));
+			return CorrectText(new List<string>(ExtractStrings(text)));
 		}
 	}
 }

@@ -96,9 +96,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void KeepsLoneLessThan()
+		public void ShapesTextBesideANestedTag()
 		{
-			Assert.Equal("x<5", ArabicFixer.CorrectString("x<5"));
+			Assert.Equal("<b>\uFE96\uFE91<i>\uFE90\uFE98\uFEDB</i></b>",
+				ArabicFixer.CorrectString("<b>\u0628\u062A<i>\u0643\u062A\u0628</i></b>"));
 		}
+
+		[Theory]
+		[InlineData("x<5")]
+		[InlineData("abcd<b>e")] // a tag never closed is text
+		public void KeepsLoneLessThan(string text)
+		{
+			Assert.Equal(text, ArabicFixer.CorrectString(text));
+		}
+
 	}
 }
