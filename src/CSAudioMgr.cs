@@ -632,6 +632,7 @@ public class CSAudioMgr
         if (newName == string.Empty) return;
 
         AudioClip newClip = GetAudioRes(newName);
+        if (newClip == null) return;
 
         float time = _curBgmHandler.audioSource.time;
         if (time > newClip.length - 2) // 太接近完结的结尾就不切换了
@@ -1243,10 +1244,12 @@ public class CSAudioMgr
 
         if (AllHandlers.Count > 0)
         {
-            for (int i = 0; i < AllHandlers.Count; i++)
+            // Walks backwards so handlers removed as they finish do not cause skips.
+            for (int i = AllHandlers.Count - 1; i >= 0; i--)
             {
                 CSAudioHandler handler = AllHandlers[i];
                 UpdateHandler(L, handler, delta);
+
             }
         }
 
