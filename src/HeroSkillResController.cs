@@ -102,6 +102,11 @@ public class TextureSheetAnimationHeroSkill : LodBase
         // With a zero delay the first frame shows at once. m_update_rate is read only here and
         // when the direction set changes.
         InvokeRepeating("UpdateAnimation", 0, m_update_rate);
+        // A fade asked for while inactive or disabled, or cut off by deactivation, runs now.
+        if (m_fade_state != ENUM_FADE_STATE.NONE)
+        {
+            StartCoroutine(UpdateFade());
+        }
     }
 
     void OnDisable()
@@ -215,9 +220,10 @@ public class TextureSheetAnimationHeroSkill : LodBase
 
     int DirectionToIndex(int direction)
     {
-        // 45-degree sectors, so 360 gives 0 like 0 does. Sectors 5..7 reuse sets 3..1 drawn
-        // mirrored, e.g. 270 -> 6 -> 2. m_cur_full_direction keeps the unmirrored 0..7.
-        int index = direction / 45 % 8;
+        // 45-degree sectors, so 360 gives 0 like 0 does and -45 gives 7 like 315. Sectors 5..7
+        // reuse sets 3..1 drawn mirrored, e.g. 270 -> 6 -> 2. m_cur_full_direction keeps the
+        // unmirrored 0..7.
+        int index = (direction / 45 % 8 + 8) % 8;
 
         m_cur_full_direction = index;
 
@@ -366,7 +372,8 @@ public class TextureSheetAnimationHeroSkill : LodBase
                     m_shadow_color.a = 0;
                     m_shadow_sprite_render.color = m_shadow_color;
 
-                    // StartCoroutine cannot run on an inactive behaviour.
+                    // StartCoroutine cannot run on an inactive behaviour; OnEnable starts it.
+
                     if (isActiveAndEnabled)
                     {
                         StartCoroutine(UpdateFade());

@@ -11,7 +11,8 @@ public class ImageSheetAnimation : MonoBehaviour
 
     private float _mTime;
     private float _mSpeed = 10;
-    private int m_curIndex ;
+    private int m_curIndex = -1;
+
 
 
     // Use this for initialization  

@@ -73,7 +73,10 @@ public class MapObjectAutoScale : MonoBehaviour {
 
     public void InverseScale()
     {
+        // A grow or shrink still running would share the timer, so it stops first.
+        base.StopAllCoroutines();
         this.m_scale_timer = 0f;
+
         base.StartCoroutine(this.DoInverseScale());
     }
 

@@ -84,7 +84,16 @@ namespace Game.Tests
             Run("s:InverseScale()");
             Steps(3, 0.5f);
             Near(Vector3.zero, scale.transform.localScale);
+            scale.gameObject.SetActive(false);
+            scale.gameObject.SetActive(true);
+            Steps(2, 0.5f);
+            Run("s:InverseScale()"); // while still growing
+            Steps(1, 0.5f);
+            Near(Vector3.one, scale.transform.localScale);
+            Steps(2, 0.5f);
+            Near(Vector3.zero, scale.transform.localScale);
         }
+
 
         [Fact]
         public void FlagLightTakesTheOffsetOfTheDirection()

@@ -97,8 +97,21 @@ namespace Game.Tests
             Near(1.6f * Vector3.one, skill.transform.localScale);
         }
 
+        [Fact]
+        public void HeroSkillFadeInAskedWhileHiddenRunsWhenShown()
+        {
+            WorldCamera(10);
+            var skill = HeroSkill();
+            skill.m_enable_fadein = true;
+            skill.ChangeValueAndRefresh("");
+            skill.gameObject.SetActive(true);
+            Steps(7, 0.05f);
+            Assert.Equal((1f, "normal"), (skill.m_sprite_render.color.a, skill.m_sprite_render.material.name));
+        }
+
         [Theory]
         [InlineData(22.4f, 0, 0, false)]
+
         [InlineData(22.5f, 1, 1, false)]
         [InlineData(180, 4, 4, false)]
         [InlineData(225, 5, 3, true)]
