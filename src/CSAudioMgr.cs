@@ -1249,7 +1249,6 @@ public class CSAudioMgr
             {
                 CSAudioHandler handler = AllHandlers[i];
                 UpdateHandler(L, handler, delta);
-
             }
         }
 

@@ -373,7 +373,6 @@ public class TextureSheetAnimationHeroSkill : LodBase
                     m_shadow_sprite_render.color = m_shadow_color;
 
                     // StartCoroutine cannot run on an inactive behaviour; OnEnable starts it.
-
                     if (isActiveAndEnabled)
                     {
                         StartCoroutine(UpdateFade());

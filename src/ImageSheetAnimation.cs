@@ -14,7 +14,6 @@ public class ImageSheetAnimation : MonoBehaviour
     private int m_curIndex = -1;
 
 
-
     // Use this for initialization  
     void Start()
     {

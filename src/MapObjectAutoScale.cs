@@ -76,7 +76,6 @@ public class MapObjectAutoScale : MonoBehaviour {
         // A grow or shrink still running would share the timer, so it stops first.
         base.StopAllCoroutines();
         this.m_scale_timer = 0f;
-
         base.StartCoroutine(this.DoInverseScale());
     }
 

@@ -109,6 +109,5 @@ namespace Game.Tests
 		{
 			Assert.Equal(text, ArabicFixer.CorrectString(text));
 		}
-
 	}
 }

@@ -94,7 +94,6 @@ namespace Game.Tests
             Near(Vector3.zero, scale.transform.localScale);
         }
 
-
         [Fact]
         public void FlagLightTakesTheOffsetOfTheDirection()
         {

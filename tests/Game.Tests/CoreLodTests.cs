@@ -111,7 +111,6 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(22.4f, 0, 0, false)]
-
         [InlineData(22.5f, 1, 1, false)]
         [InlineData(180, 4, 4, false)]
         [InlineData(225, 5, 3, true)]
