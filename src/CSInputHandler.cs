@@ -36,8 +36,12 @@ public class CSInputHandler : MonoBehaviour
 
     private void OnDestroy()
     {
-        // Only Instance is reset; the static values keep their last contents into the next scene.
-        Instance = null;
+        // Only Instance is reset, and only while it is this one; the static values keep their last
+        // contents into the next scene.
+        if (Instance == this)
+        {
+            Instance = null;
+        }
     }
 
     public void OnPointerDown(PointerEventData eventData)

@@ -317,7 +317,7 @@ public class FenvebexChatHelper
         {
             return;
         }
-        // If the handler throws, the exception is swallowed and the dequeued entry is not retried.
+        // If the handler throws, the exception is logged and the dequeued entry is not retried.
         try
         {
             //get a message from queue
@@ -337,8 +337,9 @@ public class FenvebexChatHelper
                 func.call(tempData.CbType, tempData.CbJsonData);
             }
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            DeviceHelper.Log(DeviceHelper.LogType.Error, e.ToString());
         }
     }
 

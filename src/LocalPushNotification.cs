@@ -28,6 +28,13 @@ public class LocalPushNotification
 	/// </summary>
 	private static System.Collections.ArrayList m_notifyList;
 
+	/// <summary>
+	/// Ids sent by the last callHide, cancelled before the queue is sent again.
+	/// </summary>
+	private static System.Collections.Generic.List<int> m_sentIds = new System.Collections.Generic.List<int>();
+
+	private static System.Random m_random = new System.Random();
+
 	// single gateway here, so that schedule should first clear, then callback to set
 	public static void RegisterLocalPushs()
 	{
@@ -68,9 +75,15 @@ public class LocalPushNotification
 		if (m_notifyList == null)
 			return;
 		long now = Common.currentTimeMillis();
+		foreach (int id in m_sentIds)
+			CancelNotification(id);
+		m_sentIds.Clear();
 		for (int i = 0; i < m_notifyList.Count && i < max_alarm; i++)
 		{
 			nitem itemSend = (nitem)m_notifyList[i];
+			// A daily entry whose time has passed comes round again a day later.
+			while (itemSend.isDailyLoop && itemSend.ptime_stamp <= now + 1000)
+				itemSend.ptime_stamp += 24 * 3600 * 1000L;
 			// Entries due within the next second, or already past, are skipped. The rest send
 			// their remaining whole seconds: 90500 ms ahead gives 90.
 			if (itemSend.ptime_stamp > now + 1000)
@@ -94,8 +107,9 @@ public class LocalPushNotification
 		bool vibrate = true;
 		bool lights = true;
 		string bigIcon = string.Empty;
-		// A fresh random id is used for each send, and it is not stored.
-		int id = new System.Random().Next();
+		// Each send takes a fresh id from one generator, kept so that the next callHide cancels it.
+		int id = m_random.Next();
+		m_sentIds.Add(id);
 		SendNotification_impl(id, delaySeconds, title, message, bgColor, sound, vibrate, lights, bigIcon);
 	}
 

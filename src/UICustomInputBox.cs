@@ -246,7 +246,11 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
         GameObject child = this.gameObject.transform.Find("Text").gameObject;
         Text t = child.GetComponent<Text>();
         defaultTxt = iput.text;
-        InputBoxList.Add(this);
+        // A box still open is in the list already.
+        if (!InputBoxList.Contains(this))
+        {
+            InputBoxList.Add(this);
+        }
 
         // x, y, w, h come from the last GetInputBoxXYWH call in Start or Update.
         InputBox_Init(defaultTxt, (ismultline&&true)?1:0, (int)x, (int)y, (int)w, (int)h, 255, fontsize, 0, keyboardtype);

@@ -167,12 +167,15 @@ namespace Game.Tests
                   LocalPushNotification.addLocalNotification('t', 'soon', 1, false)
                   LocalPushNotification.addLocalNotification('t', 'past', -5, false)
                   LocalPushNotification.addLocalNotification('t', 'a', 120, true)
+                  LocalPushNotification.addLocalNotification('t', 'daily', -5, true)
+                  LocalPushNotification.callHide()
                   LocalPushNotification.callHide()");
             var n = UnityNotificationManager.notifications;
-            Assert.Equal(new[] { "a", "b" }, n.ConvertAll(x => x.message));
+            Assert.Equal(new[] { "a", "b", "daily" }, n.ConvertAll(x => x.message));
             Assert.All(n, x => Assert.Equal(0, x.delayMs % 1000));
             Assert.InRange(n[0].delayMs, 119000, 120000);
             Assert.InRange(n[1].delayMs, 59000, 60000);
+            Assert.InRange(n[2].delayMs, 86394000, 86395000);
         }
 
         [Fact]
