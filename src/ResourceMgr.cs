@@ -500,6 +500,11 @@ public class ResourceMgr : MonoBehaviour
         {
             return null;
         }
+        // A failed load, queued as null by the slow and one-per-frame requests, yields null too.
+        if (game_object == null)
+        {
+            return null;
+        }
         ObjectPoolItem pool_item = game_object.GetComponent<ObjectPoolItem>();
         if (pool_item != null)
         {
@@ -1144,8 +1149,9 @@ public class ResourceMgr : MonoBehaviour
             else
             {
                 AudioClip myClip = DownloadHandlerAudioClip.GetContent(uwr);
+                // Set, not added: two files of one name, or a rescan, give the key twice.
                 if (keyvalue != null)
-                    m_debug_audioclip_dict.Add(keyvalue, myClip);
+                    m_debug_audioclip_dict[keyvalue] = myClip;
             }
         }
     }

@@ -143,6 +143,8 @@ namespace Game.Tests
             Run(@"mgr:InitUnity3dPath()
                   got = {}
                   function made(o, p) if o then got[#got + 1] = p end end
+                  mgr:InstantiateOnePerFrame('Nope', made, 'lost1')
+                  mgr:InstantiateAsyncSlowly('Nope', made, 'lost2')
                   mgr:InstantiateAsync('Plain', made, 'async')
                   mgr:InstantiateOnePerFrame('Plain', made, 'one1')
                   mgr:InstantiateOnePerFrame('Plain', made, 'one2')
@@ -151,15 +153,16 @@ namespace Game.Tests
                   mgr.m_instatiate_number_per_frame = 1");
             string id = null;
             mgr.InstantiateAsync("Nope", (o, i) => id = o == null ? i : "made", "csharp");
-            var order = new string[5];
-            for (int i = 0; i < 5; i++)
+            var order = new string[6];
+            for (int i = 0; i < 6; i++)
             {
                 Engine.Step(0.1f);
                 order[i] = (string)Run("return table.concat(got, ' ')");
             }
-            // The load completes in the second frame: the batch queue makes one object a frame, and the
+            // The missing asset's requests come back as nil in the first two frames without holding up the
+            // queues; Plain loads in the third. The batch queue makes one object a frame, and the
             // one-per-frame queue waits for frames in which the batch made none.
-            Assert.Equal(new[] { "", "async slow1", "async slow1 slow2", "async slow1 slow2 one1", "async slow1 slow2 one1 one2" }, order);
+            Assert.Equal(new[] { "", "", "async slow1", "async slow1 slow2", "async slow1 slow2 one1", "async slow1 slow2 one1 one2" }, order);
             Assert.Equal("csharp", id);
         }
 
