@@ -103,7 +103,7 @@ public class CSAudioMgr
     public static float GetSfxTime(string name)
     {
         string acName = string.Empty;
-        CSAudioConfig config = GetPlayConfig(name, out acName);
+        GetPlayConfig(name, out acName);
         if (acName != string.Empty)
         {
             // For Random configs the clip is drawn at random, so its length may differ from the
@@ -900,11 +900,11 @@ public class CSAudioMgr
                             {
                                 auConfig.ChannelAudioNames = new List<List<string>>();
                             }
-                            XmlAttribute channelAttr_ = channelNode.Attributes["audios"];
-                            if (channelAttr_ != null)
+                            XmlAttribute channelAudiosAttr = channelNode.Attributes["audios"];
+                            if (channelAudiosAttr != null)
                             {
                                 var list = new List<string>();
-                                string[] splits = channelAttr_.Value.Split(',');
+                                string[] splits = channelAudiosAttr.Value.Split(',');
                                 foreach (var split in splits)
                                 {
                                     list.Add(split.Trim());
@@ -1062,12 +1062,12 @@ public class CSAudioMgr
                 }
                 else
                 {
-                    for (int h = 0; h < AllHandlers.Count; h++)
+                    for (int i = 0; i < AllHandlers.Count; i++)
                     {
-                        CSAudioHandler hh = AllHandlers[h];
-                        if (hh.AudioName == audioName)
+                        CSAudioHandler other = AllHandlers[i];
+                        if (other.AudioName == audioName)
                         {
-                            StopByHandler(hh);
+                            StopByHandler(other);
                             break;
                         }
                     }
@@ -1351,7 +1351,7 @@ public class CSAudioMgr
                 if (AllTwoShotNames.Contains(name))
                 {
                     AllTwoShotNames.Remove(name);
-                    CSAudioHandler h = PlayOneShot(name);
+                    PlayOneShot(name);
                 }
                 return;
             }
@@ -1494,23 +1494,23 @@ public class CSAudioMgr
     }
     static void PlayNextAudio(CSAudioHandler handler, CSAudioConfig config)
     {
-        List<string> auidos = config.AudioNames;
+        List<string> audioNames = config.AudioNames;
         if (config != null && config.ChannelKey != string.Empty)
         {
-            auidos = config.ChannelAudioNames[GetChannel(config.ChannelKey)];
+            audioNames = config.ChannelAudioNames[GetChannel(config.ChannelKey)];
         }
         if (config.PlayMode == CSAudioConfig.EPlayMode.List)
         {
             handler.AudioIndex++;
             // List mode wraps back to the first clip after the last.
-            if (handler.AudioIndex >= auidos.Count)
+            if (handler.AudioIndex >= audioNames.Count)
             {
                 handler.AudioIndex = 0;
             }
         }
         else if (config.PlayMode == CSAudioConfig.EPlayMode.Random)
         {
-            handler.AudioIndex = UnityEngine.Random.Range(0, auidos.Count);
+            handler.AudioIndex = UnityEngine.Random.Range(0, audioNames.Count);
             // 随机播放，必须和上次播放的不一样
             if (handler.audioSource.clip != null)
             {
@@ -1518,12 +1518,12 @@ public class CSAudioMgr
                 // This avoids an immediate repeat by scanning forward. For example, with [a, b,
                 // c], last clip a and a roll of 0, index 1 (b) is chosen. If every entry names the
                 // same clip, the repeat is kept. Matching uses AudioClip.name.
-                if (auidos[handler.AudioIndex] == lastAudioName)
+                if (audioNames[handler.AudioIndex] == lastAudioName)
                 {
-                    for (int i = 1; i < auidos.Count; i++)
+                    for (int i = 1; i < audioNames.Count; i++)
                     {
-                        int index = (handler.AudioIndex + i)%auidos.Count;
-                        if (auidos[index] != lastAudioName)
+                        int index = (handler.AudioIndex + i)%audioNames.Count;
+                        if (audioNames[index] != lastAudioName)
                         {
                             handler.AudioIndex = index;
                             break;
@@ -1533,7 +1533,7 @@ public class CSAudioMgr
             }
         }
 
-        AudioClip clip = GetAudioRes(auidos[handler.AudioIndex]);
+        AudioClip clip = GetAudioRes(audioNames[handler.AudioIndex]);
         handler.audioSource.clip = clip;
         handler.audioSource.Play();
 
@@ -1585,9 +1585,7 @@ public class CSAudioMgr
             return debugClip;
         }
 
-        Object o = ResourceMgr.GetInstance().Load(name);
-        AudioClip clip = o as AudioClip;
-        return clip;
+        return ResourceMgr.GetInstance().Load(name) as AudioClip;
     }
     static void DestroyAudioRes(AudioClip clip)
     {
@@ -1596,7 +1594,7 @@ public class CSAudioMgr
 
     static void Setup3DAudioSource(AudioSource audioSource, CSAudio3DConfig config3D)
     {
-        bool haveCurve = true;
+        bool useLinearRolloff = true;
         // A CurveKey found in AllAudioCurves gives custom rolloff; an empty or unknown key falls
         // back to Linear.
         if (config3D.CurveKey != string.Empty)
@@ -1606,10 +1604,10 @@ public class CSAudioMgr
             {
                 audioSource.rolloffMode = AudioRolloffMode.Custom;
                 audioSource.SetCustomCurve(AudioSourceCurveType.CustomRolloff, curve);
-                haveCurve = false;
+                useLinearRolloff = false;
             }
         }
-        if (haveCurve)
+        if (useLinearRolloff)
         {
             audioSource.rolloffMode = AudioRolloffMode.Linear;
         }
@@ -1623,32 +1621,28 @@ public class CSAudioMgr
     static float GetHandlerVolume(CSAudioHandler handler, bool isSfx)
     {
         float v = 1;
-        if (v <= 0)
-        {
-            return 0;
-        }
         
         // The volume is BaseVolume times the modifier of each modifying group that has something
         // playing, e.g. 0.8 × 0.5 × 0.5 = 0.2. A muted group gives 0. Group must be set whenever
         // GroupConfig is.
-        CSAudioGroupConfig cs = handler.GroupConfig;
-        if (cs != null)
+        CSAudioGroupConfig groupConfig = handler.GroupConfig;
+        if (groupConfig != null)
         {
             if (handler.Group.Mute)
             {
                 return 0;
             }
-            v *= cs.BaseVolume;
-            if (cs.VolumeModifyGroups != null)
+            v *= groupConfig.BaseVolume;
+            if (groupConfig.VolumeModifyGroups != null)
             {
-                foreach (var groupName in cs.VolumeModifyGroups.Keys)
+                foreach (var groupName in groupConfig.VolumeModifyGroups.Keys)
                 {
                     CSAudioGroup modifyGroup = null;
                     if (AllGroups.TryGetValue(groupName, out modifyGroup))
                     {
                         if (modifyGroup.PlayCount > 0)
                         {
-                            v *= cs.VolumeModifyGroups[groupName];
+                            v *= groupConfig.VolumeModifyGroups[groupName];
                         }
                     }
                 }

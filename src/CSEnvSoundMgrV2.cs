@@ -7,13 +7,13 @@ public class CSEnvSoundMgrV2
     static readonly CSEnvSoundMgrV2 m_instance = new CSEnvSoundMgrV2();
 
     private bool m_need_update_sound = false;
-    private Vector2 m_current_view_center = new Vector2(0, 0);
-    private Plane WorldMgr_terrainPlane = new Plane(Vector3.up, new Vector3(0.0f, 0.0f, 0.0f));
+    private Vector2 m_current_view_center = Vector2.zero;
+    private Plane m_terrain_plane = new Plane(Vector3.up, Vector3.zero);
 
     private const int m_env_sound_tile_width = 180;
     private const int m_env_sound_piece_width = 60; //大地图 60*60格子用于计算音效区域
 
-    private const string m_end_sound_default_type = "0"; //<音效类型字符串>
+    private const string m_env_sound_default_type = "0"; //<音效类型字符串>
     private const string m_env_sound_data_file = "EnvSoundData.txt"; // one "x_y=type" a line
 
     public Dictionary<string, string> m_env_sound_data_dict = new Dictionary<string, string>(); //大地图格子用到的音效类型
@@ -41,7 +41,7 @@ public class CSEnvSoundMgrV2
     {
         m_env_sound_data_dict.Clear();
         m_need_update_sound = false;
-        m_current_view_center = new Vector2(0, 0);
+        m_current_view_center = Vector2.zero;
     }
 
     public void UpdateEnvSound(Vector2 pos)
@@ -81,7 +81,7 @@ public class CSEnvSoundMgrV2
             // A missing piece logs an error and falls back to the default type so the scan
             // continues.
             Debug.LogError("CSEnvSoundMgrV2 : key not found in dict = " + key);
-            return m_end_sound_default_type;
+            return m_env_sound_default_type;
         }
     }
 
@@ -90,27 +90,27 @@ public class CSEnvSoundMgrV2
         if (Camera.main)
         {
             // In Unity viewport space (0,0) is the bottom-left corner and (1,1) the top-right.
-            Ray leftTopRay = Camera.main.ViewportPointToRay(new Vector3(0, 0, 0));
-            Ray rightTopRay = Camera.main.ViewportPointToRay(new Vector3(1, 0, 0));
-            Ray rightBottomRay = Camera.main.ViewportPointToRay(new Vector3(1, 1, 0));
-            Ray leftBottomRay = Camera.main.ViewportPointToRay(new Vector3(0, 1, 0));
+            Ray leftBottomRay = Camera.main.ViewportPointToRay(new Vector3(0, 0, 0));
+            Ray rightBottomRay = Camera.main.ViewportPointToRay(new Vector3(1, 0, 0));
+            Ray rightTopRay = Camera.main.ViewportPointToRay(new Vector3(1, 1, 0));
+            Ray leftTopRay = Camera.main.ViewportPointToRay(new Vector3(0, 1, 0));
 
-            float rayLenth = 0;
-            WorldMgr_terrainPlane.Raycast(leftTopRay, out rayLenth);
-            Vector3 leftTopPos = Common.CalcRayEnterPos(leftTopRay, rayLenth);
-            WorldMgr_terrainPlane.Raycast(rightTopRay, out rayLenth);
-            Vector3 rightTopPos = Common.CalcRayEnterPos(rightTopRay, rayLenth);
-            WorldMgr_terrainPlane.Raycast(rightBottomRay, out rayLenth);
-            Vector3 rightBottomPos = Common.CalcRayEnterPos(rightBottomRay, rayLenth);
-            WorldMgr_terrainPlane.Raycast(leftBottomRay, out rayLenth);
-            Vector3 leftBottomPos = Common.CalcRayEnterPos(leftBottomRay, rayLenth);
+            float rayLength = 0;
+            m_terrain_plane.Raycast(leftBottomRay, out rayLength);
+            Vector3 leftBottomPos = Common.CalcRayEnterPos(leftBottomRay, rayLength);
+            m_terrain_plane.Raycast(rightBottomRay, out rayLength);
+            Vector3 rightBottomPos = Common.CalcRayEnterPos(rightBottomRay, rayLength);
+            m_terrain_plane.Raycast(rightTopRay, out rayLength);
+            Vector3 rightTopPos = Common.CalcRayEnterPos(rightTopRay, rayLength);
+            m_terrain_plane.Raycast(leftTopRay, out rayLength);
+            Vector3 leftTopPos = Common.CalcRayEnterPos(leftTopRay, rayLength);
 
             // Integer division maps world units to 60-wide pieces, e.g. x 130 gives piece 2; it
             // truncates toward zero, so x -30 gives piece 0.
-            int view_min_x = (Mathf.FloorToInt(leftBottomPos.x)) / m_env_sound_piece_width;
-            int view_min_y = (Mathf.FloorToInt(leftTopPos.z)) / m_env_sound_piece_width;
-            int view_max_x = (Mathf.FloorToInt(rightBottomPos.x)) / m_env_sound_piece_width;
-            int view_max_y = (Mathf.FloorToInt(rightBottomPos.z)) / m_env_sound_piece_width;
+            int view_min_x = (Mathf.FloorToInt(leftTopPos.x)) / m_env_sound_piece_width;
+            int view_min_y = (Mathf.FloorToInt(leftBottomPos.z)) / m_env_sound_piece_width;
+            int view_max_x = (Mathf.FloorToInt(rightTopPos.x)) / m_env_sound_piece_width;
+            int view_max_y = (Mathf.FloorToInt(rightTopPos.z)) / m_env_sound_piece_width;
 
             int result = 0;
             for (int i = view_min_x; i <= view_max_x; i++)
