@@ -44,7 +44,7 @@ public class AssetBundleMgr
 
     public Dictionary<string , string> ReadBundleDict( )
     {
-        Dictionary<string , string> m_bundle_to_depend = new Dictionary<string , string>( );
+        Dictionary<string , string> bundle_dict = new Dictionary<string , string>( );
 
 
         AssetBundle bundle = ResourceMgr.GetInstance( ).OpenAssetBundle( bundle_dict_file_name , false );
@@ -57,9 +57,9 @@ public class AssetBundleMgr
         for ( int i = 0 ; i < s0.Length ; i++ )
         {
             string[] s1 = s0[ i ].Split( Common.DATA_DELIMITER_LEVEL_0 , System.StringSplitOptions.RemoveEmptyEntries );
-            m_bundle_to_depend.Add( s1[ 0 ] , s1[ 1 ] );
+            bundle_dict.Add( s1[ 0 ] , s1[ 1 ] );
         }
-        return m_bundle_to_depend;
+        return bundle_dict;
     }
 
     /// <summary>
@@ -106,19 +106,19 @@ public class AssetBundleMgr
 
     public Dictionary<string , string> ReadSaveOperationalBundleDict( )
     {
-        Dictionary<string , string> m_bundle_to_depend = new Dictionary<string , string>( );
+        Dictionary<string , string> bundle_dict = new Dictionary<string , string>( );
 
         AssetBundle bundle = ResourceMgr.GetInstance( ).OpenAssetBundle( operational_bundle_dict_file_name , false );
 
         TextAsset ta = bundle.LoadAsset<TextAsset>( operational_bundle_dict_file_name );
 
-        string[] sx0 = ta.text.Split( Common.DATA_DELIMITER_LEVEL_1 , System.StringSplitOptions.RemoveEmptyEntries );
+        string[] s0 = ta.text.Split( Common.DATA_DELIMITER_LEVEL_1 , System.StringSplitOptions.RemoveEmptyEntries );
 
-        for ( int i = 0 ; i < sx0.Length ; i++ )
+        for ( int i = 0 ; i < s0.Length ; i++ )
         {
-            string[] s1 = sx0[ i ].Split( Common.DATA_DELIMITER_LEVEL_0 , System.StringSplitOptions.RemoveEmptyEntries );
-            m_bundle_to_depend.Add( s1[ 0 ] , s1[ 1 ] );
+            string[] s1 = s0[ i ].Split( Common.DATA_DELIMITER_LEVEL_0 , System.StringSplitOptions.RemoveEmptyEntries );
+            bundle_dict.Add( s1[ 0 ] , s1[ 1 ] );
         }
-        return m_bundle_to_depend;
+        return bundle_dict;
     }
 }

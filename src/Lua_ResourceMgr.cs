@@ -742,6 +742,6 @@ public class Lua_ResourceMgr : SLua.LuaObject {
         // A null constructor means Lua cannot create a ResourceMgr and has to use GetInstance.
         // Setting MonoBehaviour as the base type lets Lua reach inherited members through the
         // parent metatable.
-        SLua.LuaObject.createTypeMetatable(l, (SLua.LuaCSFunction)null, typeof(ResourceMgr), typeof(UnityEngine.MonoBehaviour));
+        SLua.LuaObject.createTypeMetatable(l, null, typeof(ResourceMgr), typeof(UnityEngine.MonoBehaviour));
     }
 }

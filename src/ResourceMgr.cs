@@ -59,7 +59,7 @@ public class ResourceMgr : MonoBehaviour
     /// </summary>
     private List<KeyValuePair<string, CallBackDelegate>> m_request_seq = new List<KeyValuePair<string, CallBackDelegate>>();
 
-    private readonly string m_assetbundle_extesion = ".lb";
+    private readonly string m_assetbundle_extension = ".lb";
 
 
     public float m_unload_resource_dict_time = 60.0f;
@@ -105,8 +105,8 @@ public class ResourceMgr : MonoBehaviour
         }
     }
 
-    private static Dictionary<string, UnityEngine.Texture2D> m_avartar_texture_dic = new Dictionary<string, UnityEngine.Texture2D>();
-    private static Dictionary<string, UnityEngine.Sprite> m_avartar_sprite_dic = new Dictionary<string, UnityEngine.Sprite>();
+    private static Dictionary<string, UnityEngine.Texture2D> m_avatar_texture_dic = new Dictionary<string, UnityEngine.Texture2D>();
+    private static Dictionary<string, UnityEngine.Sprite> m_avatar_sprite_dic = new Dictionary<string, UnityEngine.Sprite>();
     private static Dictionary<string, UnityEngine.AudioClip> m_debug_audioclip_dict = new Dictionary<string, UnityEngine.AudioClip>();
 
     private float m_unload_unused_asset_timer = 0;
@@ -181,7 +181,7 @@ public class ResourceMgr : MonoBehaviour
 
     private AssetBundle DoOpenAssetBundle(string bundle_path, string bundle_name)
     {
-        string complete_path = bundle_name + m_assetbundle_extesion;
+        string complete_path = bundle_name + m_assetbundle_extension;
         return AssetBundle.LoadFromFile(Path.Combine(bundle_path, complete_path));
     }
 
@@ -195,7 +195,7 @@ public class ResourceMgr : MonoBehaviour
             AssetBundle assetbundle = null;
             // Search order is DLC files first, then the expansion path, then streaming assets. A
             // bundle listed as DLC is never read from the other two.
-            if (m_dlcfile_dict.ContainsKey(bundle_name + m_assetbundle_extesion))
+            if (m_dlcfile_dict.ContainsKey(bundle_name + m_assetbundle_extension))
             {
                 assetbundle = DoOpenAssetBundle(m_dlcfile_path, bundle_name);
             }
@@ -788,10 +788,10 @@ public class ResourceMgr : MonoBehaviour
 
     public void Destroy(Object obj, float t)
     {
-        StartCoroutine(DoDesrtoyCoroutine(obj, t));
+        StartCoroutine(DoDestroyCoroutine(obj, t));
     }
 
-    IEnumerator DoDesrtoyCoroutine(Object obj, float t)
+    IEnumerator DoDestroyCoroutine(Object obj, float t)
     {
         // WaitForSeconds counts scaled time. Coroutines stop when this component's object is
         // deactivated or destroyed, and the delayed destroy then never happens.
@@ -834,7 +834,7 @@ public class ResourceMgr : MonoBehaviour
 
             if (!m_assetbundle_dict.ContainsKey(assetbundle_key))
             {
-                var ab = OpenAssetBundle(assetbundle_key, false);
+                OpenAssetBundle(assetbundle_key, false);
             }
 
             if (m_assetbundle_dict.ContainsKey(assetbundle_key))
@@ -1050,9 +1050,9 @@ public class ResourceMgr : MonoBehaviour
     {
         // Sprites are cached by file path. A cached sprite that Unity has destroyed compares equal
         // to null and is rebuilt.
-        if (m_avartar_sprite_dic.ContainsKey(FilePath))
+        if (m_avatar_sprite_dic.ContainsKey(FilePath))
         {
-            Sprite avatar = m_avartar_sprite_dic[FilePath];
+            Sprite avatar = m_avatar_sprite_dic[FilePath];
             if (avatar != null)
                 return avatar;
         }
@@ -1064,16 +1064,16 @@ public class ResourceMgr : MonoBehaviour
         // Pivot (0, 0) is the bottom-left corner.
         newSprites = Sprite.Create(texture2d, new Rect(0, 0, texture2d.width, texture2d.height),
                                    new Vector2(0, 0));
-        m_avartar_sprite_dic[FilePath] = newSprites;
+        m_avatar_sprite_dic[FilePath] = newSprites;
         return newSprites;
     }
 
     [DoNotToLua]
     public Texture2D LoadTexture(string FilePath)
     {
-        if (m_avartar_texture_dic.ContainsKey(FilePath))
+        if (m_avatar_texture_dic.ContainsKey(FilePath))
         {
-            Texture2D Avatartexture2d = m_avartar_texture_dic[FilePath];
+            Texture2D Avatartexture2d = m_avatar_texture_dic[FilePath];
             if (Avatartexture2d != null)
                 return Avatartexture2d;
         }
@@ -1092,7 +1092,7 @@ public class ResourceMgr : MonoBehaviour
             {
                 // Only successful decodes are cached; a failure returns null and is retried on the
                 // next call.
-                m_avartar_texture_dic[FilePath] = texture2d;
+                m_avatar_texture_dic[FilePath] = texture2d;
                 return texture2d;
             }
         }
@@ -1138,8 +1138,8 @@ public class ResourceMgr : MonoBehaviour
     IEnumerator GetAudioClip(string filepath, AudioType t, string keyvalue)
     {
         // A file URL lets UnityWebRequest read the local file.
-        string filepatha = "file://" + filepath;
-        using (UnityWebRequest uwr = UnityWebRequestMultimedia.GetAudioClip(filepatha, t))
+        string file_url = "file://" + filepath;
+        using (UnityWebRequest uwr = UnityWebRequestMultimedia.GetAudioClip(file_url, t))
         {
             yield return uwr.Send();
             if (uwr.isHttpError)
@@ -1180,22 +1180,22 @@ public class ResourceMgr : MonoBehaviour
             // The name is split on "/" only.
             int index = f[i].LastIndexOf("/");
             string filename = f[i].Remove(0, index + 1);
-            AudioType mp3type = AudioType.UNKNOWN;
+            AudioType audio_type = AudioType.UNKNOWN;
             // Extensions are matched with Contains and later checks win, so "a.ogg.mp3" counts as
             // MPEG. Files with none of the three are skipped.
             if (filename.Contains(".ogg"))
             {
-                mp3type = AudioType.OGGVORBIS;
+                audio_type = AudioType.OGGVORBIS;
             }
             if (filename.Contains(".mp3"))
             {
-                mp3type = AudioType.MPEG;
+                audio_type = AudioType.MPEG;
             }
             if (filename.Contains(".wav"))
             {
-                mp3type = AudioType.WAV;
+                audio_type = AudioType.WAV;
             }
-            if (mp3type == AudioType.UNKNOWN)
+            if (audio_type == AudioType.UNKNOWN)
             {
                 continue;
             }
@@ -1204,7 +1204,7 @@ public class ResourceMgr : MonoBehaviour
             string keyname = filename.Remove(index);
             // Clips arrive over later frames as each request finishes. Until then
             // CheckDebugAudioClip returns null for that key.
-            StartCoroutine(GetAudioClip(f[i], mp3type, keyname));
+            StartCoroutine(GetAudioClip(f[i], audio_type, keyname));
         }
     }
 }
