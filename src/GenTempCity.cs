@@ -53,23 +53,23 @@ public class GenTempCity : NightObject {
                 holder.transform.localPosition = new Vector3(x * 0.9f, 0, z * 0.9f);
                 holder.transform.localEulerAngles = Vector3.zero;
 
-                GameObject buildingg = new GameObject("sprite");
-                buildingg.transform.SetParent(holder.transform, false);
-                buildingg.transform.localPosition = Vector3.zero;
-                buildingg.transform.localEulerAngles = new Vector3(45, 45, 45);
+                GameObject building = new GameObject("sprite");
+                building.transform.SetParent(holder.transform, false);
+                building.transform.localPosition = Vector3.zero;
+                building.transform.localEulerAngles = new Vector3(45, 45, 45);
 
-                m_buildings.Add(kv.Key, buildingg);
+                m_buildings.Add(kv.Key, building);
                 
 
-                SpriteRenderer sr = buildingg.AddComponent<SpriteRenderer>();
+                SpriteRenderer sr = building.AddComponent<SpriteRenderer>();
                 sr.sprite = kv.Value;
                 sr.sharedMaterial = material;
 
-                SpriteDualHelper sdh = buildingg.AddComponent<SpriteDualHelper>();
+                SpriteDualHelper sdh = building.AddComponent<SpriteDualHelper>();
                 // Each building needs a sprite named <name>_mask, or this lookup throws.
                 sdh.m_mask_sprite = raw[kv.Key + "_mask"];
 
-                NightMask nm = buildingg.AddComponent<NightMask>();
+                building.AddComponent<NightMask>();
 
                 ++id;
                 
@@ -80,7 +80,7 @@ public class GenTempCity : NightObject {
         }
     }
 
-    protected override IEnumerator DoSetLightOn(bool b, float delay) {
+    protected override IEnumerator DoSetLightOn(bool on, float delay) {
         yield return new WaitForSeconds(delay);
         // Before the build this only waits, and the build never applies these colours itself.
         if (m_city_ready) {

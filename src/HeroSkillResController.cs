@@ -140,7 +140,6 @@ public class TextureSheetAnimationHeroSkill : LodBase
         // m_direction.
         transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, 0, transform.localEulerAngles.z);
 
-        Vector3 _ev = transform.eulerAngles;
         float _dir = transform.eulerAngles.y + m_direction;
         // Truncates to whole degrees and wraps into 0..359, e.g. -30 -> 330, 370 -> 10.
         _dir = ((int)_dir % 360 + 360) % 360;
@@ -283,7 +282,7 @@ public class TextureSheetAnimationHeroSkill : LodBase
         {
             Vector3 _v = m_sprite_render.transform.eulerAngles;
             // Leftover angle after snapping, e.g. 100 snaps to 90 and leaves 10.
-            _v.y = (float)(direction - _sprite_dir);
+            _v.y = direction - _sprite_dir;
             m_sprite_render.transform.eulerAngles = _v;
         }
 
@@ -293,7 +292,7 @@ public class TextureSheetAnimationHeroSkill : LodBase
         {
             m_cur_direction = _dir;
 
-            SetSpriteArray((int)m_cur_direction);
+            SetSpriteArray(m_cur_direction);
         }
     }
 
@@ -307,7 +306,6 @@ public class TextureSheetAnimationHeroSkill : LodBase
     {
         if (m_enable_debug)
         {
-            Vector3 _ev = transform.eulerAngles;
             SetDirection(transform.eulerAngles.y + m_direction);
         }
 
@@ -462,8 +460,7 @@ public class TextureSheetAnimationHeroSkill : LodBase
                 }
                 else if (m_fade_state == ENUM_FADE_STATE.FADE_OUT)
                 {
-                    Vector4 _cc = m_sprite_render.color;
-                    Color c = new Color(_cc.x, _cc.y, _cc.z, _cc.w);
+                    Color c = m_sprite_render.color;
                     float unit = Time.deltaTime * 3;
                     c.a -= unit;
                     if (c.a <= 0)

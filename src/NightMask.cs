@@ -8,13 +8,13 @@ public class NightMask : NightObject
 {
     public Color m_dark_color = new Color(0.5f, 0.5f, 0.5f);
 
-    protected override IEnumerator DoSetLightOn(bool b, float delay)
+    protected override IEnumerator DoSetLightOn(bool on, float delay)
     {
         yield return new WaitForSeconds(delay);
         SpriteRenderer renderer = GetComponent<SpriteRenderer>();
         if (renderer != null)
         {
-            renderer.color = b ? Color.white : m_dark_color;
+            renderer.color = on ? Color.white : m_dark_color;
         }
     }
 }

@@ -11,7 +11,7 @@ public class NightObject : MonoBehaviour
         StartCoroutine(DoSetLightOn(on, delay));
     }
 
-    protected virtual IEnumerator DoSetLightOn(bool b, float delay)
+    protected virtual IEnumerator DoSetLightOn(bool on, float delay)
     {
         yield break;
     }

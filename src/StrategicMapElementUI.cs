@@ -48,8 +48,7 @@ public class StrategicMapElementUI : MonoBehaviour
 				if (camera != null && m_lastCameraPos != camera.transform.position)
 				{
 					m_lastCameraPos = camera.transform.position;
-					float dxf = Common.GetLodDistance();
-					m_curDxf = dxf;
+					m_curDxf = Common.GetLodDistance();
 					SetPosition(m_worldX, m_worldY, m_worldZ);
 				}
 			}
