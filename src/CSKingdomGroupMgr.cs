@@ -31,13 +31,13 @@ public class CSKingdomGroupMgr
 			int idx = (int)(double)pair.key - 1;
 			LuaTable arr = (LuaTable)pair.value;
 
-			var dims = new int[arr.length()];
+			var row = new int[arr.length()];
 			foreach (LuaTable.TablePair p in arr) {
 				int i = (int)(double)p.key - 1;
-				dims[i] = (int)(double)p.value;
+				row[i] = (int)(double)p.value;
 			}
 
-			m_kingdomKeyMap[idx] = dims;
+			m_kingdomKeyMap[idx] = row;
 		}
 	}
 

@@ -181,9 +181,7 @@ public class FenvebexChatHelper
 
     public int GetVersionCode()
     {
-        int code = 0;
-        code = LLCGetVersionCode();
-        return code;
+        return LLCGetVersionCode();
     }
 
     //关闭本地铃铛推送
@@ -292,10 +290,9 @@ public class FenvebexChatHelper
 
             s_cbDataQueue.Enqueue(tempCbData);
 
-            // Types 9 and 10 are ShareMessage and UserGameInfo in FenvebexChatCallbackDataType;
-            // the chat UI closes as soon as either arrives, a frame or more before the script
-            // handler sees it. Renumbering the enum means changing these literals too.
-            if (type == 9 || type == 10)
+            // The chat UI closes as soon as either arrives, a frame or more before the script
+            // handler sees it.
+            if (type == (uint)FenvebexChatCallbackDataType.kFenvebexChatCallbackDataTypeShareMessage || type == (uint)FenvebexChatCallbackDataType.kFenvebexChatCallbackDataTypeUserGameInfo)
             {
                 CloseFenvebexChatUI();
             }

@@ -24,7 +24,7 @@ public class LLHSDKUtils
 	/// </summary>
 	private static string m_QUARORIO_AppID = string.Empty;
 	private static string m_QUARORIO_GameID = string.Empty;
-	private static string m_QUARORIO_AjdustToken = string.Empty;
+	private static string m_QUARORIO_AdjustToken = string.Empty;
 	private static string m_lastpayitem = string.Empty;
 
 	private static string m_VersionName = string.Empty;
@@ -40,7 +40,7 @@ public class LLHSDKUtils
 	}
 	public static void SetQUARORIOAdjustToken(string adjust)
 	{
-		m_QUARORIO_AjdustToken = adjust;
+		m_QUARORIO_AdjustToken = adjust;
 	}
 
 	static string QUARORIO_GetAppID()
@@ -55,7 +55,7 @@ public class LLHSDKUtils
 
 	static string QUARORIO_GetAdjustToken()
 	{
-		return m_QUARORIO_AjdustToken;
+		return m_QUARORIO_AdjustToken;
 	}
 
 	public static void SetVersionName(string str)
@@ -163,9 +163,9 @@ public class LLHSDKUtils
 		QUARORIO.SDK.LLHSDK.QUARORIOSwitch();
 	}
 
-	public static void Pay(string produceid, string ext, int type)
+	public static void Pay(string productId, string ext, int type)
 	{
-		QUARORIO.SDK.LLHSDK.QUARORIOPay(produceid, ext, type);
+		QUARORIO.SDK.LLHSDK.QUARORIOPay(productId, ext, type);
 	}
 
 	public static void EventLog(string key, string param1, string param2, string param3)
@@ -173,9 +173,9 @@ public class LLHSDKUtils
 		QUARORIO.SDK.LLHSDK.QUARORIOEventLog(key, param1, param2, param3);
 	}
 
-	public static void QuerySkus(string[] productIdS)
+	public static void QuerySkus(string[] productIds)
 	{
-		QUARORIO.SDK.LLHSDK.QUARORIOQuerySkus(productIdS);
+		QUARORIO.SDK.LLHSDK.QUARORIOQuerySkus(productIds);
 	}
 
 	public static void CustomerServerConversation(string hastable, params string[] tags)

@@ -15,7 +15,7 @@ public class LocalPushNotification
 
 	private static string fullClassName = "com.bririvan.engine.UnityNotificationManager";
 
-	private class nitem
+	private class NotifyItem
 	{
 		public string ptitle;
 		public string pContent;
@@ -51,7 +51,7 @@ public class LocalPushNotification
 		// The same title and message pair is rescheduled in place, never queued twice.
 		for (int i = 0; i < m_notifyList.Count; i++)
 		{
-			nitem tmp = (nitem)m_notifyList[i];
+			NotifyItem tmp = (NotifyItem)m_notifyList[i];
 			if (tmp.ptitle.CompareTo(title) == 0 && tmp.pContent.CompareTo(message) == 0)
 			{
 				// The delay is in seconds and is stored as an absolute time in ms: 60 gives now +
@@ -61,7 +61,7 @@ public class LocalPushNotification
 				return;
 			}
 		}
-		nitem newItem = new nitem();
+		NotifyItem newItem = new NotifyItem();
 		newItem.ptime_stamp = Common.currentTimeMillis() + delayseconds * 1000;
 		newItem.isDailyLoop = pIsDailyloop;
 		newItem.ptitle = title;
@@ -80,7 +80,7 @@ public class LocalPushNotification
 		m_sentIds.Clear();
 		for (int i = 0; i < m_notifyList.Count && i < max_alarm; i++)
 		{
-			nitem itemSend = (nitem)m_notifyList[i];
+			NotifyItem itemSend = (NotifyItem)m_notifyList[i];
 			// A daily entry whose time has passed comes round again a day later.
 			while (itemSend.isDailyLoop && itemSend.ptime_stamp <= now + 1000)
 				itemSend.ptime_stamp += 24 * 3600 * 1000L;
@@ -115,7 +115,7 @@ public class LocalPushNotification
 
 	private static void SendNotification_impl(int id, long delaySeconds, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true, bool lights = true, string bigIcon = "")
 	{
-		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass)
 		{
 			Common.Log("UNITY_ANDROID OneTime");
             // The delay goes back to ms here. The colour is packed as 0xRRGGBB, so (255,68,68)
@@ -127,13 +127,13 @@ public class LocalPushNotification
 	private static void CancelNotification(int id)
 	{
 
-		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass)
 			pluginClass.CallStatic("CancelPendingNotification", id);
 	}
 
 	public static void ClearNotifications()
 	{
-		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass && pluginClass != null)
+		if (new AndroidJavaClass(fullClassName) is AndroidJavaClass pluginClass)
 			pluginClass.CallStatic("ClearShowingNotifications");
 	}
 }

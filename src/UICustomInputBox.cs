@@ -48,7 +48,7 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
     private static extern void InputBox_CreateNew();
 
     [DllImport(LUADLL, EntryPoint = "InputBox_Init")]
-    private static extern void InputBox_Init(string content,int multline, int x, int y, int w, int h, int alpha, int fontsize, int fontcolor, string inputboxtype);
+    private static extern void InputBox_Init(string content,int multiLine, int x, int y, int w, int h, int alpha, int fontsize, int fontcolor, string inputboxtype);
     [DllImport(LUADLL, EntryPoint = "InputBox_SetPos")]
     private static extern void InputBox_SetPos(int x, int y, int w, int h);
 
@@ -95,7 +95,7 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
 
 
 
-    private bool ismultline;
+    private bool isMultiLine;
     private int fontsize = 22;
     private Color fcolor;
 
@@ -114,14 +114,14 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
     /// </summary>
     private void GetInputBoxXYWH()
     {
-        InputField iput = this.gameObject.GetComponent<InputField>();
-        RectTransform rect = iput.gameObject.GetComponent<RectTransform>();
+        InputField input = this.gameObject.GetComponent<InputField>();
+        RectTransform rect = input.gameObject.GetComponent<RectTransform>();
         GameObject canvas = GameObject.Find("Canvas");
         GameObject obj = canvas.transform.Find("Camera").gameObject;
 
-        Transform parent = iput.transform.parent;
+        Transform parent = input.transform.parent;
         // Disabled so Unity's own field does not take focus under the native box.
-        iput.interactable = false;
+        input.interactable = false;
 
 
         w = rect.rect.width;
@@ -135,7 +135,7 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
 
         Camera cr = obj.GetComponent<Camera>();
 
-        Vector3 pos = cr.WorldToScreenPoint(iput.transform.position);
+        Vector3 pos = cr.WorldToScreenPoint(input.transform.position);
         vertex = cr.WorldToScreenPoint(vertex);
 
         // The parent's projected origin is subtracted from the projected far corner, which gives
@@ -161,20 +161,20 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
 
     public void Start()
     {
-        SetInputBoxCallBackFromNativeCode(CSCallbackFuction);
+        SetInputBoxCallBackFromNativeCode(CSCallbackFunction);
         GetInputBoxXYWH();
-        InputField iput = this.gameObject.GetComponent<InputField>();
+        InputField input = this.gameObject.GetComponent<InputField>();
         GameObject child = this.gameObject.transform.Find("Text").gameObject;
         Text t = child.GetComponent<Text>();
-        defaultTxt = iput.text;
+        defaultTxt = input.text;
 
 
         // A 44-point Text yields 22.
         fontsize = t.fontSize / 2;
         fcolor = t.color;
 
-        ismultline = iput.multiLine;
-        ctype = iput.contentType;
+        isMultiLine = input.multiLine;
+        ctype = input.contentType;
         // Content types not listed here keep the "default" keyboard.
         if (ctype == InputField.ContentType.Alphanumeric)
         {
@@ -227,7 +227,7 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
     public void OnDestroy()
     {
         Common.Log("ondestroy");
-        InputBoxList.Remove(this); ;
+        InputBoxList.Remove(this);
         m_id = -1;
     }
    
@@ -242,10 +242,10 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
         InputBox_SetUid(s_createinputboxtimes);
         m_id = s_createinputboxtimes;
         Common.Log("InputBoxList.Count:::"  + InputBoxList.Count);
-        InputField iput = this.gameObject.GetComponent<InputField>();
+        InputField input = this.gameObject.GetComponent<InputField>();
         GameObject child = this.gameObject.transform.Find("Text").gameObject;
         Text t = child.GetComponent<Text>();
-        defaultTxt = iput.text;
+        defaultTxt = input.text;
         // A box still open is in the list already.
         if (!InputBoxList.Contains(this))
         {
@@ -253,7 +253,7 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
         }
 
         // x, y, w, h come from the last GetInputBoxXYWH call in Start or Update.
-        InputBox_Init(defaultTxt, (ismultline&&true)?1:0, (int)x, (int)y, (int)w, (int)h, 255, fontsize, 0, keyboardtype);
+        InputBox_Init(defaultTxt, isMultiLine ? 1 : 0, (int)x, (int)y, (int)w, (int)h, 255, fontsize, 0, keyboardtype);
 
 
         // Applied after Init, once the box exists.
@@ -267,16 +267,16 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
         Common.Log("DoCommandFromInPutBox:" + cmd + "_____" + param);
         if (cmd.CompareTo("DidChange") == 0)
         {
-            InputField iput = this.gameObject.GetComponent<InputField>();
-            iput.text = param;
+            InputField input = this.gameObject.GetComponent<InputField>();
+            input.text = param;
         }
         else if (cmd.CompareTo("EndEditing") == 0)
         {
-            InputField iput = this.gameObject.GetComponent<InputField>();
-            iput.text = param;
+            InputField input = this.gameObject.GetComponent<InputField>();
+            input.text = param;
             // Detaching stops Update from repositioning and stops further callbacks from reaching
             // this field.
-            InputBoxList.Remove(this); ;
+            InputBoxList.Remove(this);
             m_id = -1;
         }
     }
@@ -332,9 +332,9 @@ public class UICustomInputBox : MonoBehaviour, IPointerDownHandler
     /// Native code can only call a static method marked this way.
     /// </summary>
     [MonoPInvokeCallback(typeof(CSCallback))]
-    private static void CSCallbackFuction(string str)
+    private static void CSCallbackFunction(string str)
     {
-        Common.Log("CSCallbackFuction:" + str);
+        Common.Log("CSCallbackFunction:" + str);
         // The format is "id+++++cmd+++++param", with a limit of 3 so the param may contain
         // "+++++". For "3+++++DidChange+++++abc", id is 3 and the param is "abc". An empty param
         // leaves two parts, which becomes string.Empty.
