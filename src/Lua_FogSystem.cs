@@ -15,7 +15,6 @@ public class Lua_FogSystem : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int GetWorldHitPosition_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -29,21 +28,19 @@ public class Lua_FogSystem : LuaObject
 			pushValue(l, worldHitPosition);
 			// Two values were pushed: the status flag plus the world position. The count must
 			// match the number of pushes exactly.
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
 			// Exceptions are turned into a Lua error here rather than being allowed to leave a
 			// callback that native code invoked. The returned count comes from error().
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int SaveDisabled_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string key;
@@ -56,19 +53,17 @@ public class Lua_FogSystem : LuaObject
 			pushValue(l, true);
 			// Only the status flag was pushed, so a call with no return value still reports one
 			// result.
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int LoadDisabled_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string key;
@@ -78,19 +73,17 @@ public class Lua_FogSystem : LuaObject
 			bool loaded = FogSystem.LoadDisabled(key, value);
 			pushValue(l, true);
 			pushValue(l, loaded);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int InitFogSystem_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int width;
@@ -103,19 +96,17 @@ public class Lua_FogSystem : LuaObject
 			checkType<Transform>(l, 3, out container);
 			FogSystem.InitFogSystem(width, buffer, container);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int BuildConnections_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -126,19 +117,17 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 3, out playerAdd);
 			FogSystem.BuildConnections(x, z, playerAdd);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int GetConnection_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -150,19 +139,17 @@ public class Lua_FogSystem : LuaObject
 			short connection = FogSystem.GetConnection(x, z);
 			pushValue(l, true);
 			pushValue(l, connection);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CanExploreTile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -172,43 +159,39 @@ public class Lua_FogSystem : LuaObject
 			int explore = FogSystem.CanExploreTile(x, z);
 			pushValue(l, true);
 			pushValue(l, explore);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int HasFogAt_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
 			checkType(l, 1, out x);
 			int z;
 			checkType(l, 2, out z);
-			bool flag;
-			checkType(l, 3, out flag);
-			bool hasFog = FogSystem.HasFogAt(x, z, flag);
+			bool useTempOpen;
+			checkType(l, 3, out useTempOpen);
+			bool hasFog = FogSystem.HasFogAt(x, z, useTempOpen);
 			pushValue(l, true);
 			pushValue(l, hasFog);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int HasGroupOpen_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -218,19 +201,17 @@ public class Lua_FogSystem : LuaObject
 			bool open = FogSystem.HasGroupOpen(x, z);
 			pushValue(l, true);
 			pushValue(l, open);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int HasDisabledAt_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -240,19 +221,17 @@ public class Lua_FogSystem : LuaObject
 			bool disabled = FogSystem.HasDisabledAt(x, z);
 			pushValue(l, true);
 			pushValue(l, disabled);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int OpenFog_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -261,19 +240,17 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 2, out z);
 			FogSystem.OpenFog(x, z);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int AddFog_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -282,19 +259,17 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 2, out z);
 			FogSystem.AddFog(x, z);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int AddTempOpenFog_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -304,19 +279,17 @@ public class Lua_FogSystem : LuaObject
 			bool added = FogSystem.AddTempOpenFog(x, z);
 			pushValue(l, true);
 			pushValue(l, added);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int RemoveTempOpenFog_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -325,37 +298,33 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 2, out z);
 			FogSystem.RemoveTempOpenFog(x, z);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int IsAllFogClear_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			bool clear = FogSystem.IsAllFogClear();
 			pushValue(l, true);
 			pushValue(l, clear);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int FindFogClosestAt_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -365,19 +334,17 @@ public class Lua_FogSystem : LuaObject
 			Vector2 closest = FogSystem.FindFogClosestAt(x, z);
 			pushValue(l, true);
 			pushValue(l, closest);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int FindGroupForUseItem_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			// This signature takes the item id and radius before the tile coordinates, unlike the
@@ -394,19 +361,17 @@ public class Lua_FogSystem : LuaObject
 			Vector2 group = FogSystem.FindGroupForUseItem(itemId, radius, x, z);
 			pushValue(l, true);
 			pushValue(l, group);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int IsAllOpenedArround_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -418,38 +383,34 @@ public class Lua_FogSystem : LuaObject
 			bool opened = FogSystem.IsAllOpenedArround(x, z, radius);
 			pushValue(l, true);
 			pushValue(l, opened);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ChangeLevel_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int level;
 			checkType(l, 1, out level);
 			FogSystem.ChangeLevel(level);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CreateFadeGroup_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int instanceId;
@@ -461,19 +422,17 @@ public class Lua_FogSystem : LuaObject
 			bool created = FogSystem.CreateFadeGroup(instanceId, groupmodelId, gtype);
 			pushValue(l, true);
 			pushValue(l, created);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int FadeTile2Id_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -483,19 +442,17 @@ public class Lua_FogSystem : LuaObject
 			int fadeId = FogSystem.FadeTile2Id(x, z);
 			pushValue(l, true);
 			pushValue(l, fadeId);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int FadeId2Tile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int fadeId;
@@ -503,76 +460,68 @@ public class Lua_FogSystem : LuaObject
 			Vector2 tile = FogSystem.FadeId2Tile(fadeId);
 			pushValue(l, true);
 			pushValue(l, tile);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int RemoveFadeGroupByType_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int gtype;
 			checkType(l, 1, out gtype);
 			FogSystem.RemoveFadeGroupByType(gtype);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int RemoveFadeGroupById_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int instanceId;
 			checkType(l, 1, out instanceId);
 			FogSystem.RemoveFadeGroupById(instanceId);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ResetFadeObject_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			MeshRenderer rend;
 			checkType<MeshRenderer>(l, 1, out rend);
 			FogSystem.ResetFadeObject(rend);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CreateFogAt_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -582,19 +531,17 @@ public class Lua_FogSystem : LuaObject
 			GameObject fog = FogSystem.CreateFogAt(x, z);
 			pushValue(l, true);
 			pushValue(l, fog);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ReleaseFogAt_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int x;
@@ -603,70 +550,62 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 2, out z);
 			FogSystem.ReleaseFogAt(x, z);
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ClearFogMap_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			FogSystem.ClearFogMap();
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ClearAllFogTileCache_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			FogSystem.ClearAllFogTileCache();
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_FogNumber(IntPtr l)
 	{
-		int result;
 		try
 		{
 			pushValue(l, true);
 			pushValue(l, FogSystem.FogNumber);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_FogNumber(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int fogNumber;
@@ -675,72 +614,64 @@ public class Lua_FogSystem : LuaObject
 			checkType(l, 2, out fogNumber);
 			FogSystem.FogNumber = fogNumber;
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_LodLevel(IntPtr l)
 	{
-		int result;
 		try
 		{
 			pushValue(l, true);
 			pushValue(l, FogSystem.LodLevel);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_LodLevel(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int lodLevel;
 			checkType(l, 2, out lodLevel);
 			FogSystem.LodLevel = lodLevel;
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_GROUP_SIZE(IntPtr l)
 	{
-		int result;
 		try
 		{
 			pushValue(l, true);
 			pushValue(l, FogSystem.GROUP_SIZE);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_GROUP_SIZE(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int groupSize;
@@ -748,49 +679,44 @@ public class Lua_FogSystem : LuaObject
 			// This writes FogSystem.GROUP_SIZE from script, so the value can change at runtime.
 			FogSystem.GROUP_SIZE = groupSize;
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_exploreSelected(IntPtr l)
 	{
-		int result;
 		try
 		{
 			pushValue(l, true);
 			pushValue(l, FogSystem.exploreSelected);
-			result = 2;
+			return 2;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_exploreSelected(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Color exploreSelected;
 			checkType(l, 2, out exploreSelected);
 			FogSystem.exploreSelected = exploreSelected;
 			pushValue(l, true);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = error(l, e);
+			return error(l, e);
 		}
-		return result;
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
         try {
             // Stack slot 1 is always the receiver; argument numbering for the real parameters
             // starts at 2.
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             float shift;
             SLua.LuaObject.checkType(l, 2, out shift);
             self.ShiftPos(shift);
@@ -32,7 +32,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
         // ref rather than out, so it needs a defined starting value.
         UnityEngine.Vector2 size = default(UnityEngine.Vector2);
         try {
-            self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.checkType(l, 2, ref size);
             self.SetSize(size);
             SLua.LuaObject.pushValue(l, true);
@@ -44,14 +44,14 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int SetScale(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             float scale;
             SLua.LuaObject.checkType(l, 2, out scale);
-            bool flag;
+            bool force;
             // The second flag is read from slot 3. A Lua call that omits it fails the type check
             // and goes to the error path instead of defaulting.
-            SLua.LuaObject.checkType(l, 3, out flag);
-            self.SetScale(scale, flag);
+            SLua.LuaObject.checkType(l, 3, out force);
+            self.SetScale(scale, force);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         } catch (System.Exception e) {
@@ -61,7 +61,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int OnDrawGizmos(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             self.OnDrawGizmos();
             SLua.LuaObject.pushValue(l, true);
             return 1;
@@ -72,7 +72,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int OnDrawGizmosSelected(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             self.OnDrawGizmosSelected();
             SLua.LuaObject.pushValue(l, true);
             return 1;
@@ -83,7 +83,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int ResetScale(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             self.ResetScale();
             SLua.LuaObject.pushValue(l, true);
             return 1;
@@ -94,7 +94,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int Add(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             TileCollideItem item;
             SLua.LuaObject.checkType<TileCollideItem>(l, 2, out item);
             self.Add(item);
@@ -107,7 +107,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int Remove(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             TileCollideItem item;
             SLua.LuaObject.checkType<TileCollideItem>(l, 2, out item);
             self.Remove(item);
@@ -120,7 +120,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int RemoveAll(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             self.RemoveAll();
             SLua.LuaObject.pushValue(l, true);
             return 1;
@@ -131,7 +131,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int get_m_center(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.pushValue(l, true);
             SLua.LuaObject.pushValue(l, self.m_center);
             return 2;
@@ -144,7 +144,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
         TileCollideManager self;
         UnityEngine.Vector2 center = default(UnityEngine.Vector2);
         try {
-            self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.checkType(l, 2, ref center);
             // m_center is a Vector2 struct, so this replaces the whole field. It does not alter a
             // copy that Lua holds.
@@ -158,7 +158,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int get_m_size(System.IntPtr l) {
         try {
-            TileCollideManager self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            TileCollideManager self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.pushValue(l, true);
             SLua.LuaObject.pushValue(l, self.m_size);
             return 2;
@@ -171,7 +171,7 @@ public class Lua_TileCollideManager : SLua.LuaObject {
         TileCollideManager self;
         UnityEngine.Vector2 size = default(UnityEngine.Vector2);
         try {
-            self = (TileCollideManager)(object)SLua.LuaObject.checkSelf(l);
+            self = (TileCollideManager)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.checkType(l, 2, ref size);
             self.m_size = size;
             SLua.LuaObject.pushValue(l, true);

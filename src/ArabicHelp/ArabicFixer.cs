@@ -15,7 +15,7 @@ namespace ArabicHelp
 			"</i>", "</b>", "</color>", "</size>"
 		};
 
-		private static List<string> exTractedStrings = new List<string>(10);
+		private static List<string> extractedStrings = new List<string>(10);
 		private static System.Text.StringBuilder esStringBuilder = new System.Text.StringBuilder(300);
 
 		private static string Fix(string str)
@@ -38,7 +38,7 @@ namespace ArabicHelp
 
 			foreach (string s in arr)
 			{
-				if (char.IsLower(s.ToLower()[(int)(s.Length / 2)]))
+				if (char.IsLower(s.ToLower()[s.Length / 2]))
 				{
 
 					output = output + Fix(englishPart) + s + " ";
@@ -140,7 +140,7 @@ namespace ArabicHelp
 			// "<b>c</b>", "d". A block ends at the first matching end tag after its start.
 			esStringBuilder.Length = 0;
 
-			exTractedStrings.Clear();
+			extractedStrings.Clear();
 			for (int i = 0; i < inputStr.Length; i++)
 			{
 
@@ -154,14 +154,14 @@ namespace ArabicHelp
 						string tagString = endTags[tagIndex]; // The tag we detemined accurately to search for it.
 						int tagEnd = inputStr.IndexOf(tagString, i) + tagString.Length - 1; // We add the endTag.length and then we decrease one to make the index point to the last character of the end tag.
 						string tag = inputStr.Substring(i, tagEnd + 1 - i); // We add 1 to make it include our tag end, and subtract i to get the length.
-						exTractedStrings.Add(tag);
+						extractedStrings.Add(tag);
 						i = i + tag.Length - 1; // We make i value equals to tagEnd value.
 					}
 					else
 					{
 						// A '<' that opens no known tag, or one never closed, becomes its own
 						// one-character entry.
-						exTractedStrings.Add("<");
+						extractedStrings.Add("<");
 					}
 				}
 				else
@@ -187,12 +187,12 @@ namespace ArabicHelp
 					// Leaves i on the run's last character so the loop increment lands on the
 					// following '<'.
 					i = j;
-					exTractedStrings.Add(esStringBuilder.ToString());
+					extractedStrings.Add(esStringBuilder.ToString());
 				}
 
 
 			}
-			return exTractedStrings;
+			return extractedStrings;
 		}
 
 		/// <summary>

@@ -72,10 +72,10 @@ namespace ArabicHelp
 		{
 			// Keyed by the mapped form of ل, so input must pass through Convert first. The inner
 			// table gives the glyph that replaces it before each listed alef form.
-			connnectDic = new Dictionary<char, Dictionary<char, char>>();
+			connectDic = new Dictionary<char, Dictionary<char, char>>();
 			Dictionary<char, char> list = new Dictionary<char, char>();
 
-			connnectDic.Add('ﻝ', list);//ل وال
+			connectDic.Add('ﻝ', list);//ل وال
 
 			list.Add('ﺇ', 'ﻷ');
 			list.Add('ﺍ', 'ﻹ');
@@ -152,22 +152,22 @@ namespace ArabicHelp
 
 		void InitConnectDic2()
 		{
-			connnectDic2 = new Dictionary<char, Dictionary<char, char>>();
+			connectDic2 = new Dictionary<char, Dictionary<char, char>>();
 			Dictionary<char, char> list = null;
 
 			//ﺎ
 			list = new Dictionary<char, char>();
-			connnectDic2.Add('ﺎ', list); // ﺎ
+			connectDic2.Add('ﺎ', list); // ﺎ
 			list.Add('ً', 'ﴼ'); // Seperate Alif With Fatha
 		}
 
 
 		private static ArabicTable arabicMapper;
 		private static Dictionary<char, char> mapDic;
-		private static Dictionary<char, Dictionary<char, char>> connnectDic;
+		private static Dictionary<char, Dictionary<char, char>> connectDic;
 		private static Dictionary<char, char> numDic;
 		private static Dictionary<char, Dictionary<char, char>> tashkeelDic;
-		private static Dictionary<char, Dictionary<char, char>> connnectDic2;
+		private static Dictionary<char, Dictionary<char, char>> connectDic2;
 
 		internal static ArabicTable ArabicMapper
 		{
@@ -193,7 +193,7 @@ namespace ArabicHelp
 		internal bool Connect(char[] lettersOrigin, char[] lettersFinal, int i)
 		{
 			Dictionary<char, char> list = null;
-			if (connnectDic.TryGetValue(lettersOrigin[i], out list))
+			if (connectDic.TryGetValue(lettersOrigin[i], out list))
 			{
 				char result = (char)65535;
 				if (list.TryGetValue(lettersOrigin[i + 1], out result))
@@ -250,7 +250,7 @@ namespace ArabicHelp
 		internal bool Connect2(char[] lettersFinal, int i)
 		{
 			Dictionary<char, char> list = null;
-			if (connnectDic2.TryGetValue(lettersFinal[i], out list))
+			if (connectDic2.TryGetValue(lettersFinal[i], out list))
 			{
 				char result = (char)65535;
 				if (list.TryGetValue(lettersFinal[i + 1], out result))
