@@ -17,34 +17,34 @@ public class Lua_Formation : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int TransformAtkFormationImmediately(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
-            Formation.ENMU_SQUARE_STAT b;
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation.ENMU_SQUARE_STAT a1;
             // Lua passes the state as an integer and checkEnum converts it, so scripts must use
             // the same numeric values as ENMU_SQUARE_STAT.
-            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out b);
-            bool c;
-            SLua.LuaObject.checkType(l, 3, out c);
-            a.TransformAtkFormationImmediately(b, c);
+            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out a1);
+            bool a2;
+            SLua.LuaObject.checkType(l, 3, out a2);
+            self.TransformAtkFormationImmediately(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception d) {
-            return SLua.LuaObject.error(l, d);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetRadiusS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            float b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.SetRadiusS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            float a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.SetRadiusS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
@@ -52,15 +52,15 @@ public class Lua_Formation : SLua.LuaObject {
         // Lua must pass a string, a Color and a string in slots 2 to 4. Reordering these checkType
         // calls changes which Lua argument feeds which parameter without any error.
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            UnityEngine.Color c;
-            SLua.LuaObject.checkType(l, 3, out c);
-            string d;
-            SLua.LuaObject.checkType(l, 4, out d);
-            Formation.InitFormationS(a, b, c, d);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            UnityEngine.Color a3;
+            SLua.LuaObject.checkType(l, 3, out a3);
+            string a4;
+            SLua.LuaObject.checkType(l, 4, out a4);
+            Formation.InitFormationS(a1, a2, a3, a4);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
@@ -71,230 +71,230 @@ public class Lua_Formation : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetHeroLevelUpEffectiveS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.SetHeroLevelUpEffectiveS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.SetHeroLevelUpEffectiveS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int GetShowPositionS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            UnityEngine.Vector3 b = Formation.GetShowPositionS(a);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            UnityEngine.Vector3 ret = Formation.GetShowPositionS(a1);
             // The success flag is pushed first and the position second, and the return count of 2
             // must match these two pushes.
             SLua.LuaObject.pushValue(l, true);
-            SLua.LuaObject.pushValue(l, b);
+            SLua.LuaObject.pushValue(l, ret);
             return 2;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetStateS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            Formation.ENMU_SQUARE_STAT b;
-            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out b);
-            UnityEngine.Vector2 c;
-            SLua.LuaObject.checkType(l, 3, out c);
-            UnityEngine.Vector2 d;
-            SLua.LuaObject.checkType(l, 4, out d);
-            float e;
-            SLua.LuaObject.checkType(l, 5, out e);
-            Formation.SetStateS(a, b, c, d, e);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            Formation.ENMU_SQUARE_STAT a2;
+            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out a2);
+            UnityEngine.Vector2 a3;
+            SLua.LuaObject.checkType(l, 3, out a3);
+            UnityEngine.Vector2 a4;
+            SLua.LuaObject.checkType(l, 4, out a4);
+            float a5;
+            SLua.LuaObject.checkType(l, 5, out a5);
+            Formation.SetStateS(a1, a2, a3, a4, a5);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception f) {
-            return SLua.LuaObject.error(l, f);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetCampS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            Formation.ENUM_FORMATION_CAMP b;
-            SLua.LuaObject.checkEnum<Formation.ENUM_FORMATION_CAMP>(l, 2, out b);
-            Formation.SetCampS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            Formation.ENUM_FORMATION_CAMP a2;
+            SLua.LuaObject.checkEnum<Formation.ENUM_FORMATION_CAMP>(l, 2, out a2);
+            Formation.SetCampS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetBeAtkEffectCampS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            Formation.ENUM_FORMATION_CAMP b;
-            SLua.LuaObject.checkEnum<Formation.ENUM_FORMATION_CAMP>(l, 2, out b);
-            Formation.SetBeAtkEffectCampS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            Formation.ENUM_FORMATION_CAMP a2;
+            SLua.LuaObject.checkEnum<Formation.ENUM_FORMATION_CAMP>(l, 2, out a2);
+            Formation.SetBeAtkEffectCampS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int TriggerSkillS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.TriggerSkillS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.TriggerSkillS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetTargetMovableS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.SetTargetMovableS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.SetTargetMovableS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc1S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc1S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc1S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc2S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc2S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc2S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc3S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc3S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc3S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc4S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc4S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc4S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc5S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc5S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc5S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int ReservedFunc6S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.ReservedFunc6S(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.ReservedFunc6S(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int SetFormationInfoS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            Formation.SetFormationInfoS(a, b);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            string a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            Formation.SetFormationInfoS(a1, a2);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int InitPositionS_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            UnityEngine.Vector2 b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            UnityEngine.Vector2 c;
-            SLua.LuaObject.checkType(l, 3, out c);
-            Formation.InitPositionS(a, b, c);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            UnityEngine.Vector2 a2;
+            SLua.LuaObject.checkType(l, 2, out a2);
+            UnityEngine.Vector2 a3;
+            SLua.LuaObject.checkType(l, 3, out a3);
+            Formation.InitPositionS(a1, a2, a3);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
@@ -305,67 +305,67 @@ public class Lua_Formation : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int FadeIn_S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            Formation.FadeIn_S(a);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            Formation.FadeIn_S(a1);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int FadeOut_S_s(System.IntPtr l) {
         try {
-            Formation a;
-            SLua.LuaObject.checkType<Formation>(l, 1, out a);
-            Formation.FadeOut_S(a);
+            Formation a1;
+            SLua.LuaObject.checkType<Formation>(l, 1, out a1);
+            Formation.FadeOut_S(a1);
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int get_m_square_pos_offset(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
             SLua.LuaObject.pushValue(l, true);
-            SLua.LuaObject.pushValue(l, a.m_square_pos_offset);
+            SLua.LuaObject.pushValue(l, self.m_square_pos_offset);
             return 2;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int set_m_square_pos_offset(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
-            float b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            a.m_square_pos_offset = b;
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
+            float v;
+            SLua.LuaObject.checkType(l, 2, out v);
+            self.m_square_pos_offset = v;
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int get_m_formation_state(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
             SLua.LuaObject.pushValue(l, true);
             // The enum is pushed as its integer value, so Lua compares it against numbers rather
             // than names.
-            SLua.LuaObject.pushEnum(l, (int)a.m_formation_state);
+            SLua.LuaObject.pushEnum(l, (int)self.m_formation_state);
             return 2;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
@@ -373,67 +373,67 @@ public class Lua_Formation : SLua.LuaObject {
         try {
             // The incoming value must be an integer that checkEnum accepts for ENMU_SQUARE_STAT; a
             // non-enum argument ends in the catch below.
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
-            Formation.ENMU_SQUARE_STAT b;
-            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out b);
-            a.m_formation_state = b;
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation.ENMU_SQUARE_STAT v;
+            SLua.LuaObject.checkEnum<Formation.ENMU_SQUARE_STAT>(l, 2, out v);
+            self.m_formation_state = v;
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int get_m_curBeHitEffect(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
             SLua.LuaObject.pushValue(l, true);
-            SLua.LuaObject.pushValue(l, a.m_curBeHitEffect);
+            SLua.LuaObject.pushValue(l, self.m_curBeHitEffect);
             return 2;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int set_m_curBeHitEffect(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
-            string b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            a.m_curBeHitEffect = b;
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
+            string v;
+            SLua.LuaObject.checkType(l, 2, out v);
+            self.m_curBeHitEffect = v;
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int get_max_row_number(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
             SLua.LuaObject.pushValue(l, true);
-            SLua.LuaObject.pushValue(l, a.max_row_number);
+            SLua.LuaObject.pushValue(l, self.max_row_number);
             return 2;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     [SLua.MonoPInvokeCallbackAttribute(typeof (SLua.LuaCSFunction))]
     public static int set_max_row_number(System.IntPtr l) {
         try {
-            Formation a = (Formation)(SLua.LuaObject.checkSelf(l));
-            int b;
-            SLua.LuaObject.checkType(l, 2, out b);
-            a.max_row_number = b;
+            Formation self = (Formation)(SLua.LuaObject.checkSelf(l));
+            int v;
+            SLua.LuaObject.checkType(l, 2, out v);
+            self.max_row_number = v;
             SLua.LuaObject.pushValue(l, true);
             return 1;
         }
-        catch (System.Exception c) {
-            return SLua.LuaObject.error(l, c);
+        catch (System.Exception e) {
+            return SLua.LuaObject.error(l, e);
         }
     }
     /// <summary>

@@ -19,7 +19,7 @@ public class Lua_TroopLineMgr : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int Reset(System.IntPtr l) {
         try {
-            TroopLineMgr self = (TroopLineMgr)(object)SLua.LuaObject.checkSelf(l);
+            TroopLineMgr self = (TroopLineMgr)SLua.LuaObject.checkSelf(l);
             self.Reset();
             SLua.LuaObject.pushValue(l, true);
             return 1;
@@ -30,7 +30,7 @@ public class Lua_TroopLineMgr : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int SetTroopLinePath(System.IntPtr l) {
         try {
-            TroopLineMgr self = (TroopLineMgr)(object)SLua.LuaObject.checkSelf(l);
+            TroopLineMgr self = (TroopLineMgr)SLua.LuaObject.checkSelf(l);
             TroopLine line;
             // Slot 2 may hold an existing line or nil; the wrapper passes it through unchanged.
             // The line that comes back from the call is the one to keep.
@@ -56,7 +56,7 @@ public class Lua_TroopLineMgr : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int SetTroopLinePathNoFade(System.IntPtr l) {
         try {
-            TroopLineMgr self = (TroopLineMgr)(object)SLua.LuaObject.checkSelf(l);
+            TroopLineMgr self = (TroopLineMgr)SLua.LuaObject.checkSelf(l);
             TroopLine line;
             SLua.LuaObject.checkType<TroopLine>(l, 2, out line);
             UnityEngine.Vector2[] path;
@@ -76,7 +76,7 @@ public class Lua_TroopLineMgr : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int DestroyTroopLine(System.IntPtr l) {
         try {
-            TroopLineMgr self = (TroopLineMgr)(object)SLua.LuaObject.checkSelf(l);
+            TroopLineMgr self = (TroopLineMgr)SLua.LuaObject.checkSelf(l);
             TroopLine line;
             SLua.LuaObject.checkType<TroopLine>(l, 2, out line);
             self.DestroyTroopLine(line);
@@ -93,7 +93,7 @@ public class Lua_TroopLineMgr : SLua.LuaObject {
         // Declared outside the try because Color is read through the ref overload.
         UnityEngine.Color color = default(UnityEngine.Color);
         try {
-            self = (TroopLineMgr)(object)SLua.LuaObject.checkSelf(l);
+            self = (TroopLineMgr)SLua.LuaObject.checkSelf(l);
             SLua.LuaObject.checkType<TroopLine>(l, 2, out line);
             SLua.LuaObject.checkType(l, 3, ref color);
             self.SetTroopLineColor(line, color);

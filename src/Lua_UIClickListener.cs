@@ -6,7 +6,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int OnPointerDown(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UnityEngine.EventSystems.PointerEventData eventData;
             // The event data has to be a real PointerEventData object passed from Lua. No
             // synthetic event is built here.
@@ -21,7 +21,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int OnPointerUp(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UnityEngine.EventSystems.PointerEventData eventData;
             SLua.LuaObject.checkType<UnityEngine.EventSystems.PointerEventData>(l, 2, out eventData);
             self.OnPointerUp(eventData);
@@ -34,7 +34,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int OnPointerClick(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UnityEngine.EventSystems.PointerEventData eventData;
             SLua.LuaObject.checkType<UnityEngine.EventSystems.PointerEventData>(l, 2, out eventData);
             self.OnPointerClick(eventData);
@@ -47,7 +47,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int set_onPointerDown(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UIClickListener.EventTriggerCB1 callback;
             // checkDelegate reports which Lua operation was used: 0 for plain assignment, which
             // replaces every handler; 1 for adding; 2 for removing. Any other code leaves the
@@ -71,7 +71,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int set_onPointerUp(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UIClickListener.EventTriggerCB1 callback;
             int op = SLua.LuaDelegation.checkDelegate(l, 2, out callback);
             if (op == 0) {
@@ -90,7 +90,7 @@ public class Lua_UIClickListener : SLua.LuaObject {
     [SLua.MonoPInvokeCallbackAttribute(typeof(SLua.LuaCSFunction))]
     public static int set_onPointerClick(System.IntPtr l) {
         try {
-            UIClickListener self = (UIClickListener)(object)SLua.LuaObject.checkSelf(l);
+            UIClickListener self = (UIClickListener)SLua.LuaObject.checkSelf(l);
             UIClickListener.EventTriggerCB1 callback;
             int op = SLua.LuaDelegation.checkDelegate(l, 2, out callback);
             if (op == 0) {

@@ -45,7 +45,7 @@ namespace SLua
         public static void lua_settop(IntPtr l, int top) { L(l).SetTop(top); }
         public static void lua_pop(IntPtr l, int n) { L(l).Pop(n); }
         public static void lua_pushstring(IntPtr l, string s) { L(l).PushString(s); }
-        public static LuaTypes lua_type(IntPtr l, int p) { return (LuaTypes)(int)L(l).Type(p); }
+        public static LuaTypes lua_type(IntPtr l, int p) { return (LuaTypes)L(l).Type(p); }
 
         public static void luaL_checktype(IntPtr l, int p, LuaTypes t)
         {
